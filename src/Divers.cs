@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+using System.Xml.Linq;
+
+namespace Tools
+{
+    /// <summary>
+    /// Lectures communes des fichiers et contrôles des comptes.
+    /// </summary>
+    public class Divers
+    {
+        // Longueur de l'IBAN de chaque pays (ISO 13616)
+        private static readonly Dictionary<string, int> Longueurs_Iban = new Dictionary<string, int>
+        {
+            {"AD",24},{"AE",23},{"AL",28},{"AT",20},{"AZ",28},{"BA",20},{"BE",16},{"BG",22},{"BH",22},{"BR",29},
+            {"CH",21},{"CR",22},{"CY",28},{"CZ",24},{"DE",22},{"DK",18},{"DO",28},{"EE",20},{"ES",24},{"FI",18},
+            {"FO",18},{"FR",27},{"GB",22},{"GE",22},{"GI",23},{"GL",18},{"GR",27},{"GT",28},{"HR",21},{"HU",28},
+            {"IE",22},{"IL",23},{"IS",26},{"IT",27},{"JO",30},{"KW",30},{"KZ",20},{"LB",28},{"LI",21},{"LT",20},
+            {"LU",20},{"LV",21},{"MC",27},{"MD",24},{"ME",22},{"MK",19},{"MR",27},{"MT",31},{"MU",30},{"NL",18},
+            {"NO",15},{"PK",24},{"PL",28},{"PS",29},{"PT",25},{"QA",29},{"RO",24},{"RS",22},{"SA",24},{"SE",24},
+            {"SI",19},{"SK",24},{"SM",27},{"TN",24},{"TR",26},{"VG",24},{"XK",20}
+        };
+
+        /// <summary>
+        /// Un donneur d'ordres par PmtInf, numérotés dans l'ordre du fichier.
+        /// </summary>
+        public List<Donneurs_Ordres> Lire_Donneurs_Ordres(XDocument Fichier, XNamespace NameSp)
+        {
+            List<Donneurs_Ordres> Liste = new List<Donneurs_Ordres>();
+            foreach (XElement P in Fichier.Descendants(NameSp + "PmtInf"))
+            {
+                Donneurs_Ordres Donneur = new Donneurs_Ordres();
+                Donneur.PaymentInformationIdentification = Valeur(P, NameSp, "PmtInfId");
+                Donneur.RequestedExecutionDate = Valeur(P, NameSp, "ReqdExctnDt");
+                Donneur.Iban = Valeur(P, NameSp, "DbtrAcct", "Id", "IBAN");
+                Donneur.Bic = Valeur(P, NameSp, "DbtrAgt", "FinInstnId", "BIC");
+                Donneur.Name = Valeur(P, NameSp, "Dbtr", "Nm");
+                Donneur.No_Unique_Entreprise = Valeur(P, NameSp, "Dbtr", "Id", "OrgId", "Othr", "Id");
+                Donneur.Adresse = Adresse(P.Element(NameSp + "Dbtr"), NameSp);
+                Donneur.Code_Pays = Valeur(P, NameSp, "Dbtr", "PstlAdr", "Ctry");
+                Donneur.NumberOfTransactions = Convert.ToInt64(Valeur(P, NameSp, "NbOfTxs"));
+                Donneur.CtrlSum = Convert.ToDouble(Valeur(P, NameSp, "CtrlSum").Replace(".", ","));
+                Donneur.InstrPrty = Valeur(P, NameSp, "PmtTpInf", "InstrPrty");
+                Donneur.No_Ligne = Liste.Count;
+                Liste.Add(Donneur);
+            }
+            return Liste;
+        }
+
+        /// <summary>
+        /// Un bénéficiaire par CdtTrfTxInf du donneur d'ordres PmtInfId, qui est à la ligne
+        /// No_Ligne_Donneur_Ordre de la grille.
+        /// </summary>
+        public List<Beneficiaires> Lire_Beneficiaires_Nouvelle_Version(string PmtInfId, XDocument Fichier, XNamespace NameSp, int No_Ligne_Donneur_Ordre)
+        {
+            List<Beneficiaires> Liste = new List<Beneficiaires>();
+            XElement Donneur = Fichier.Descendants(NameSp + "PmtInf").FirstOrDefault(P => Valeur(P, NameSp, "PmtInfId") == PmtInfId);
+            if (Donneur == null)
+            {
+                return Liste;
+            }
+            foreach (XElement B in Donneur.Elements(NameSp + "CdtTrfTxInf"))
+            {
+                Beneficiaires Beneficiaire = new Beneficiaires();
+                Beneficiaire.EndToEndIdentification = Valeur(B, NameSp, "PmtId", "EndToEndId");
+                Beneficiaire.CreditorAccount_Iban = Valeur(B, NameSp, "CdtrAcct", "Id", "IBAN");
+                Beneficiaire.Bic = Valeur(B, NameSp, "CdtrAgt", "FinInstnId", "BIC");
+                Beneficiaire.Name = Valeur(B, NameSp, "Cdtr", "Nm");
+                Beneficiaire.Adresse = Adresse(B.Element(NameSp + "Cdtr"), NameSp);
+                Beneficiaire.Code_Pays = Valeur(B, NameSp, "Cdtr", "PstlAdr", "Ctry");
+                Beneficiaire.Amount = Convert.ToDouble(Valeur(B, NameSp, "Amt", "InstdAmt").Replace(".", ","));
+                Beneficiaire.Categorie_Paiement = Valeur(B, NameSp, "PmtTpInf", "CtgyPurp", "Cd");
+                Beneficiaire.No_Ligne = Liste.Count;
+                Beneficiaire.PaymentInformationIdentification_Donneurs_Ordres = PmtInfId;
+                Beneficiaire.No_Ligne_Donneur_Ordre = No_Ligne_Donneur_Ordre;
+                Liste.Add(Beneficiaire);
+            }
+            return Liste;
+        }
+
+        /// <summary>
+        /// Contrôle ISO 13616 : pays connu, longueur du pays, puis le reste de la division par 97
+        /// du nombre formé en mettant les 4 premiers caractères à la fin (A=10 ... Z=35) vaut 1.
+        /// </summary>
+        public bool Verifier_IBan(string Iban)
+        {
+            string No_Iban = Iban.Replace(" ", "").ToUpper();
+            int Longueur;
+            if (No_Iban.Length < 4 || !Longueurs_Iban.TryGetValue(No_Iban.Substring(0, 2), out Longueur) || No_Iban.Length != Longueur)
+            {
+                return false;
+            }
+            string Chiffres = "";
+            foreach (char C in No_Iban.Substring(4) + No_Iban.Substring(0, 4))
+            {
+                if (C >= '0' && C <= '9') Chiffres += C;
+                else if (C >= 'A' && C <= 'Z') Chiffres += (C - 'A' + 10).ToString();
+                else return false;
+            }
+            return BigInteger.Parse(Chiffres) % 97 == 1;
+        }
+
+        /// <summary>
+        /// Copie profonde de la liste, que le rapport peut modifier sans toucher la grille.
+        /// </summary>
+        public List<Donneurs_Ordres> Cloner_Liste_Donneurs_Ordres(List<Donneurs_Ordres> Liste)
+        {
+            return Liste.Select(D => (Donneurs_Ordres)D.Clone()).ToList();
+        }
+
+        /// <summary>
+        /// La valeur de l'élément au bout du chemin, "" quand il manque.
+        /// </summary>
+        private static string Valeur(XElement Depart, XNamespace NameSp, params string[] Chemin)
+        {
+            XElement E = Depart;
+            foreach (string Nom in Chemin)
+            {
+                E = E == null ? null : E.Element(NameSp + Nom);
+            }
+            return E == null ? "" : E.Value;
+        }
+
+        /// <summary>
+        /// Les lignes d'adresse (PstlAdr/AdrLine) d'une partie, séparées par un espace.
+        /// </summary>
+        private static string Adresse(XElement Partie, XNamespace NameSp)
+        {
+            if (Partie == null || Partie.Element(NameSp + "PstlAdr") == null)
+            {
+                return "";
+            }
+            return string.Join(" ", Partie.Element(NameSp + "PstlAdr").Elements(NameSp + "AdrLine").Select(L => L.Value));
+        }
+    }
+}
