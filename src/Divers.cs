@@ -33,7 +33,7 @@ namespace Tools
             {
                 Donneurs_Ordres Donneur = new Donneurs_Ordres();
                 Donneur.PaymentInformationIdentification = Valeur(P, NameSp, "PmtInfId");
-                Donneur.RequestedExecutionDate = Valeur(P, NameSp, "ReqdExctnDt");
+                Donneur.RequestedExecutionDate = Valeur(P, NameSp, "ReqdExctnDt", "Dt");
                 Donneur.Iban = Valeur(P, NameSp, "DbtrAcct", "Id", "IBAN");
                 Donneur.Bic = Valeur(P, NameSp, "DbtrAgt", "FinInstnId", "BIC");
                 Donneur.Name = Valeur(P, NameSp, "Dbtr", "Nm");

@@ -685,6 +685,12 @@ namespace Tools
             {
                 this.LangueToolStripMenuItem.Visible = false;
             }
+            // Les éditeurs ouverts par le constructeur ne sont montrés qu'une fois la fenêtre
+            // principale affichée.
+            foreach (Form Enfant in MdiChildren)
+            {
+                Enfant.Show();
+            }
         }
     }
 }

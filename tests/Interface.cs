@@ -121,9 +121,15 @@ namespace Tools.Tests
                 F.DialogResult = DialogResult.Cancel;
                 return;
             }
-            Dialogue.FileName = Fichier_Dialogue;
+            // Mono takes the name only from its own box and its own Open/Save button.
+            Champ_Prive<ComboBox>(Dialogue, "fileNameComboBox").Text = Fichier_Dialogue;
             Fichier_Dialogue = null;
-            F.DialogResult = DialogResult.OK;
+            Champ_Prive<Button>(Dialogue, "openSaveButton").PerformClick();
+        }
+
+        private static T Champ_Prive<T>(object Objet, string Nom)
+        {
+            return (T)typeof(FileDialog).GetField(Nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Objet);
         }
 
         /// <summary>Calls a private method of a form, as its own events do.</summary>
