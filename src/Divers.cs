@@ -134,5 +134,32 @@ namespace Tools
             }
             return string.Join(" ", Partie.Element(NameSp + "PstlAdr").Elements(NameSp + "AdrLine").Select(L => L.Value));
         }
+
+        /// <summary>
+        /// Un bénéficiaire par élément Beneficiaire (enregistrements 1 et 2) du donneur d'ordres
+        /// Lorralor Id_Donneur_Ordres, qui est à la ligne No_Ligne_Donneur_Ordre de la grille.
+        /// No_Ligne est la place du bénéficiaire dans son lot. Les enregistrements ont été
+        /// contrôlés au chargement du fichier : Langue ne sert qu'à la signature des appelants.
+        /// </summary>
+        public List<Beneficiaires_Lorralor> Lire_Beneficiaires_Lorralor(XDocument Fichier, XNamespace NameSp, int Id_Donneur_Ordres, int No_Ligne_Donneur_Ordre, string Langue)
+        {
+            List<Beneficiaires_Lorralor> Liste = new List<Beneficiaires_Lorralor>();
+            XElement Donneur = Fichier.Descendants(NameSp + "Donneur_Ordres").FirstOrDefault(D => (int)D.Attribute("Id") == Id_Donneur_Ordres);
+            if (Donneur == null)
+            {
+                return Liste;
+            }
+            foreach (XElement B in Donneur.Elements(NameSp + "Beneficiaire"))
+            {
+                Beneficiaires_Lorralor Beneficiaire = new Beneficiaires_Lorralor();
+                Beneficiaires_Lorralor.Enregistrement_1.Remplir(B.Element(NameSp + "Enreg_1"), NameSp, Beneficiaire);
+                Beneficiaires_Lorralor.Enregistrement_2.Remplir(B.Element(NameSp + "Enreg_2"), NameSp, Beneficiaire);
+                Beneficiaire.Id_Donneur_Ordres = Id_Donneur_Ordres;
+                Beneficiaire.No_Ligne = Liste.Count;
+                Beneficiaire.No_Ligne_Donneur_Ordre = No_Ligne_Donneur_Ordre;
+                Liste.Add(Beneficiaire);
+            }
+            return Liste;
+        }
     }
 }
