@@ -162,6 +162,7 @@ namespace Tools
         private Label l_Nbr_Beneficiaires;
         private Label l_Val_Nbr_Beneficiaires;
         private OpenFileDialog openFileDialog1;
+        private SaveFileDialog saveFileDialog1;
 
         private ToolTip ouvrir_fichier = new ToolTip();
         private ToolTip Rechercher_Dans_Donneurs_Ordres = new ToolTip();
@@ -649,7 +650,7 @@ namespace Tools
         {
             if (Fichier_Lorralor != "")
             {
-                SaveFileDialog Save_File_Dialog = new SaveFileDialog();
+                SaveFileDialog Save_File_Dialog = saveFileDialog1;
                 Save_File_Dialog.Filter = Msg.GetMessage(Langue, "FILTRE_FICHIER_LORRALOR_ETRANGER_SAVE");
                 Save_File_Dialog.FileName = Path.GetFileName(Enregistrement_Lorralor.Nom_Horodate(Fichier_Lorralor, "_"));
                 if (Save_File_Dialog.ShowDialog() == DialogResult.Cancel)
@@ -769,7 +770,7 @@ namespace Tools
         public void Exporter_Donneur_Ordres()
         {
             List<Donneurs_Ordres_Lorralor_Etranger> Selection_Donneurs = Donneurs_Selectionnes();
-            SaveFileDialog Save_File_Dialog = new SaveFileDialog();
+            SaveFileDialog Save_File_Dialog = saveFileDialog1;
             Save_File_Dialog.Filter = Msg.GetMessage(Langue, "FILTRE_FICHIER_LORRALOR_ETRANGER_SAVE");
             try
             {
@@ -891,13 +892,28 @@ namespace Tools
         }
 
         /// <summary>
-        /// Les données de contrôle du lot suivent chaque changement de montant.
+        /// Les données de contrôle du lot suivent chaque changement de montant; un IBAN accepté est
+        /// gardé sans blancs et en majuscules, comme dans son enregistrement.
         /// </summary>
         private void Dgv_Beneficiaires_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && Dgv_Beneficiaires.Columns[e.ColumnIndex].Name == "Montant_A_Payer_Type01")
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            string Nom_Colonne = Dgv_Beneficiaires.Columns[e.ColumnIndex].Name;
+            if (Nom_Colonne == "Montant_A_Payer_Type01")
             {
                 Calculer_Donnees_Controle();
+            }
+            if (Nom_Colonne == "Num_Compte_Beneficiaire_Type06")
+            {
+                DataGridViewCell Cellule = Dgv_Beneficiaires[e.ColumnIndex, e.RowIndex];
+                string Iban = Cellule.Value.ToString().Replace(" ", "").ToUpper();
+                if (Iban != Cellule.Value.ToString())
+                {
+                    Cellule.Value = Iban;
+                }
             }
         }
 
@@ -1115,6 +1131,7 @@ namespace Tools
             // openFileDialog1
             // 
             this.openFileDialog1 = new OpenFileDialog();
+            this.saveFileDialog1 = new SaveFileDialog();
             // 
             // Frm_Lorralor_Etranger
             // 
