@@ -606,6 +606,7 @@ namespace Tools
             if (Dgv_Beneficiaires.RowCount > 0)
             {
                 Dgv_Beneficiaires.Columns["Date_Execution_Type01"].DefaultCellStyle.Format = "dd/MM/yyyy";
+                Dgv_Beneficiaires.Columns["Montant_A_Payer_Type01"].DefaultCellStyle.Format = "N2";
                 foreach (string Nom_Colonne in Colonnes_Modifiables)
                 {
                     Dgv_Beneficiaires.Columns[Nom_Colonne].DefaultCellStyle.BackColor = Color.FromArgb(252, 253, 223);
@@ -620,6 +621,10 @@ namespace Tools
                 "Montant_Total", "MONTANT_TOTAL",
                 "Num_Identification_Remettant", "NUM_IDENTIFICATION_REMETTANT",
                 "Ref_Fichier_Paiement", "REF_FICHIER_PAIEMENT");
+            if (Dgv_Donnees_Controle.RowCount > 0)
+            {
+                Dgv_Donnees_Controle.Columns["Montant_Total"].DefaultCellStyle.Format = "N2";
+            }
         }
 
         public void Afficher_Rapport()
