@@ -92,7 +92,7 @@ namespace Tools.Tests
                 Assert.Equal(3, Paiement(T, "PMT-B").Elements(T.NameSp + "CdtTrfTxInf").Count());
 
                 // The CSV becomes a FOPAI_0881_ XML beside it, with amounts from cents.
-                Glisser(Path.Combine(Dossier, "998_PAIE.CSV"));
+                Glisser("998_PAIE.CSV");
                 Interface.Attendre();
                 Assert.True(File.Exists(Path.Combine(Dossier, "FOPAI_0881_PAIE.xml")));
                 Assert.Equal(1, T.Dgv_Donneurs_Odres.RowCount);
