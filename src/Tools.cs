@@ -690,6 +690,11 @@ namespace Tools
                 Dgv_En_Tete.Columns["Name"].DefaultCellStyle.BackColor = Color.FromArgb(252, 253, 223);
                 Dgv_En_Tete.Columns["Identification"].DefaultCellStyle.BackColor = Color.FromArgb(252, 253, 223);
                 Dgv_En_Tete.Columns["Emetteur"].DefaultCellStyle.BackColor = Color.FromArgb(252, 253, 223);
+                // Mono met en lecture seule les colonnes liées à une List : les trois zones
+                // modifiables sont rouvertes, Dgv_En_Tete_CellBeginEdit garde les autres fermées.
+                Dgv_En_Tete.Columns["Name"].ReadOnly = false;
+                Dgv_En_Tete.Columns["Identification"].ReadOnly = false;
+                Dgv_En_Tete.Columns["Emetteur"].ReadOnly = false;
             }
         }
 
@@ -1712,7 +1717,7 @@ namespace Tools
                             if (New_Valeur.IndexOf(".") > 0)
                             {
                                 New_Valeur = New_Valeur.Replace(".", ",");
-                                Dgv_Beneficiaires.CurrentRow.Cells["Montant"].Value = New_Valeur;
+                                Dgv_Beneficiaires.CurrentRow.Cells["Amount"].Value = double.Parse(New_Valeur);
                             }
                         }
                     }

@@ -44,13 +44,20 @@ namespace Tools.Tests
             return Mdi.MdiChildren.OfType<Tools>().Single();
         }
 
-        /// <summary>Types a text into a cell and leaves it, as the user does.</summary>
+        /// <summary>
+        /// Types a text into a cell and leaves it, as the user does; a refused text is then
+        /// dropped with Escape.
+        /// </summary>
         internal static void Saisir(DataGridView Grille, int Ligne, string Colonne, string Texte)
         {
             Grille.CurrentCell = Grille.Rows[Ligne].Cells[Colonne];
             Grille.BeginEdit(true);
             Grille.EditingControl.Text = Texte;
-            Grille.EndEdit();
+            if (!Grille.EndEdit())
+            {
+                Grille.CancelEdit();
+                Grille.EndEdit();
+            }
             Interface.Attendre();
         }
 
@@ -105,6 +112,83 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Assert.Contains(new Message().GetMessage("FR", "TYPE_FICHIER_INCORRECT"), Interface.Messages.Last());
                 Assert.Equal("", T.Fichier_Xml);
+            });
+        }
+        [Fact]
+        public void Modifier_En_Tete_Donneur_Et_Beneficiaire_Avec_Leurs_Controles()
+        {
+            Interface.Executer(() =>
+            {
+                Preparer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
+                XNamespace N = T.NameSp;
+                XElement Initiateur = T.Xd_Fichier_Xml.Descendants(N + "InitgPty").Single();
+
+                // En-tête : longueurs et numéro d'entreprise obligatoire
+                Saisir(T.Dgv_En_Tete, 0, "Name", new string('A', 71));
+                Saisir(T.Dgv_En_Tete, 0, "Identification", " ");
+                Saisir(T.Dgv_En_Tete, 0, "Emetteur", new string('E', 36));
+                Assert.Equal(3, Interface.Messages.Count);
+                Assert.Equal("Secretariat Social", Initiateur.Element(N + "Nm").Value);
+                Saisir(T.Dgv_En_Tete, 0, "Name", "Nouveau Mandataire");
+                Saisir(T.Dgv_En_Tete, 0, "Emetteur", "");
+                Assert.Equal("Nouveau Mandataire", Initiateur.Element(N + "Nm").Value);
+                Assert.Null(Initiateur.Descendants(N + "Issr").FirstOrDefault());
+
+                // Donneur d'ordres : IBAN contrôlé, date au format aaaa-mm-jj
+                XElement Donneur = Paiement(T, "PMT-A");
+                Interface.Messages.Clear();
+                Saisir(T.Dgv_Donneurs_Odres, 0, "Iban", "BE68539007547035");
+                Saisir(T.Dgv_Donneurs_Odres, 0, "RequestedExecutionDate", "2026-02-30");
+                Assert.Equal(2, Interface.Messages.Count);
+                Saisir(T.Dgv_Donneurs_Odres, 0, "Iban", "be43068999999501");
+                Saisir(T.Dgv_Donneurs_Odres, 0, "Bic", "GEBABEBB");
+                Saisir(T.Dgv_Donneurs_Odres, 0, "RequestedExecutionDate", "2026-12-20");
+                Assert.Equal("BE43068999999501", Donneur.Element(N + "DbtrAcct").Descendants(N + "IBAN").Single().Value);
+                Assert.Equal("GEBABEBB", Donneur.Element(N + "DbtrAgt").Descendants(N + "BIC").Single().Value);
+                Assert.Equal("2026-12-20", Donneur.Element(N + "ReqdExctnDt").Element(N + "Dt").Value);
+
+                // Bénéficiaire : IBAN contrôlé ; un montant tapé avec un point est accepté et les
+                // sommes de contrôle du donneur d'ordres et de l'en-tête suivent.
+                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Iban"];
+                Interface.Messages.Clear();
+                Saisir(T.Dgv_Beneficiaires, 0, "CreditorAccount_Iban", "BE00000000000000");
+                Assert.Single(Interface.Messages);
+                Saisir(T.Dgv_Beneficiaires, 0, "CreditorAccount_Iban", "FR1420041010050500013M02606");
+                Saisir(T.Dgv_Beneficiaires, 0, "Amount", "112,5");
+                Assert.Single(Interface.Messages);
+                XElement Transaction = Donneur.Elements(N + "CdtTrfTxInf").First();
+                Assert.Equal("FR1420041010050500013M02606", Transaction.Descendants(N + "IBAN").Single().Value);
+                Assert.Equal("112.5", Transaction.Descendants(N + "InstdAmt").Single().Value);
+                Assert.Equal("363", Donneur.Element(N + "CtrlSum").Value);
+                Assert.Equal("413.5", T.Xd_Fichier_Xml.Descendants(N + "GrpHdr").Single().Element(N + "CtrlSum").Value);
+            });
+        }
+
+        [Fact]
+        public void Montant_Tape_Avec_Un_Point_Est_Accepte_Et_Texte_Refuse()
+        {
+            Interface.Executer(() =>
+            {
+                Preparer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
+                DataGridView G = T.Dgv_Beneficiaires;
+                G.CurrentCell = G.Rows[1].Cells["Amount"];
+                G.BeginEdit(true);
+                // Mono's grid parses the typed text before CellValidating, so the check is given
+                // the typed text directly, as .NET's grid gives it.
+                Func<string, DataGridViewCellValidatingEventArgs> Saisie = Texte => (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(
+                    typeof(DataGridViewCellValidatingEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+                    null, new object[] { G.CurrentCell.ColumnIndex, 1, Texte }, null);
+                DataGridViewCellValidatingEventArgs Point = Saisie("75.25");
+                Interface.Appeler(T, "Dgv_Beneficiaires_CellValidating", G, Point);
+                Assert.False(Point.Cancel);
+                Assert.Equal(75.25, (double)G.Rows[1].Cells["Amount"].Value);
+                DataGridViewCellValidatingEventArgs Texte_Invalide = Saisie("douze");
+                Interface.Appeler(T, "Dgv_Beneficiaires_CellValidating", G, Texte_Invalide);
+                Assert.True(Texte_Invalide.Cancel);
+                Assert.Single(Interface.Messages);
+                G.CancelEdit();
             });
         }
     }
