@@ -752,16 +752,11 @@ namespace Tools
             {
                 return;
             }
-            Exporter_Vers(Save_File_Dialog.FileName);
-        }
-
-        private void Exporter_Vers(string Nom_Fichier)
-        {
             try
             {
-                Ecrire_Fichier_Lorralor(new XDocument(new XElement(NameSp + "Lorralor", Donneurs_Selectionnes())), Nom_Fichier);
+                Ecrire_Fichier_Lorralor(new XDocument(new XElement(NameSp + "Lorralor", Donneurs)), Save_File_Dialog.FileName);
                 Effacer_Donneurs_Ordres_Selectionnes(true);
-                MessageBox.Show(Msg.GetMessage(Langue, "EXPORT_OK") + Nom_Fichier);
+                MessageBox.Show(Msg.GetMessage(Langue, "EXPORT_OK") + Save_File_Dialog.FileName);
             }
             catch
             {

@@ -162,7 +162,6 @@ namespace Tools
         private Label l_Nbr_Beneficiaires;
         private Label l_Val_Nbr_Beneficiaires;
         private OpenFileDialog openFileDialog1;
-        private SaveFileDialog saveFileDialog1;
 
         private ToolTip ouvrir_fichier = new ToolTip();
         private ToolTip Rechercher_Dans_Donneurs_Ordres = new ToolTip();
@@ -655,7 +654,7 @@ namespace Tools
         {
             if (Fichier_Lorralor != "")
             {
-                SaveFileDialog Save_File_Dialog = saveFileDialog1;
+                SaveFileDialog Save_File_Dialog = new SaveFileDialog();
                 Save_File_Dialog.Filter = Msg.GetMessage(Langue, "FILTRE_FICHIER_LORRALOR_ETRANGER_SAVE");
                 Save_File_Dialog.FileName = Path.GetFileName(Enregistrement_Lorralor.Nom_Horodate(Fichier_Lorralor, "_"));
                 if (Save_File_Dialog.ShowDialog() == DialogResult.Cancel)
@@ -775,7 +774,7 @@ namespace Tools
         public void Exporter_Donneur_Ordres()
         {
             List<Donneurs_Ordres_Lorralor_Etranger> Selection_Donneurs = Donneurs_Selectionnes();
-            SaveFileDialog Save_File_Dialog = saveFileDialog1;
+            SaveFileDialog Save_File_Dialog = new SaveFileDialog();
             Save_File_Dialog.Filter = Msg.GetMessage(Langue, "FILTRE_FICHIER_LORRALOR_ETRANGER_SAVE");
             try
             {
@@ -1136,7 +1135,6 @@ namespace Tools
             // openFileDialog1
             // 
             this.openFileDialog1 = new OpenFileDialog();
-            this.saveFileDialog1 = new SaveFileDialog();
             // 
             // Frm_Lorralor_Etranger
             // 

@@ -24,12 +24,7 @@ namespace Tools.Tests
             Mdi = new Mdi_Application_Tools(Copie, "", "");
             Mdi.Show();
             Interface.Attendre();
-            // Under Mono the children shown in the MDI's constructor stay hidden until shown again.
-            Frm_Lorralor Frm = Mdi.MdiChildren.OfType<Frm_Lorralor>().Single();
-            Frm.Show();
-            Interface.Appeler(Mdi, "ActivateMdiChild", Frm);
-            Interface.Attendre();
-            return Frm;
+            return Mdi.MdiChildren.OfType<Frm_Lorralor>().Single();
         }
 
         private static void Menu(Mdi_Application_Tools Mdi, string Methode)
@@ -100,10 +95,12 @@ namespace Tools.Tests
                 Assert.Equal(350.50m, Controle(Frm).Montant_Total);
                 Assert.Equal(4, Controle(Frm).Nbr_Enreg_1_Et_2);
 
-                // Fichier > Ouvrir, the dialog cancelled: the editor is emptied.
+                // Fichier > Ouvrir, the sample chosen in the dialog.
+                string Choisi = Path.Combine(Dossier, "FOPAI_0823_TEST.TXT");
+                Interface.Fichier_Dialogue = Choisi;
                 Menu(Mdi, "OpenFile");
-                Assert.Equal("", Frm.Fichier_Lorralor);
-                Assert.Null(Frm.Dgv_Donneurs_Odres.DataSource);
+                Assert.Equal(Choisi, Frm.Fichier_Lorralor);
+                Assert.Equal(2, Frm.Dgv_Donneurs_Odres.RowCount);
             });
         }
 
@@ -200,11 +197,8 @@ namespace Tools.Tests
                 Frm_Lorralor Frm = Demarrer(Exemple, out Mdi_Application_Tools Mdi, out string Dossier);
                 string Export = Path.Combine(Dossier, "export.txt");
                 Frm.Dgv_Donneurs_Odres.Rows[1].Cells["Selection"].Value = true;
-                // Under Mono a file dialog answered by Interface comes back as Cancel: the
-                // export is cancelled there, then made to the name the dialog would give.
+                Interface.Fichier_Dialogue = Export;
                 Menu(Mdi, "B_Exporter_Donneurs_Ordres_Click");
-                Assert.False(File.Exists(Export));
-                Interface.Appeler(Frm, "Exporter_Vers", Export);
                 string[] Lignes = File.ReadAllLines(Export);
                 Assert.Equal(File.ReadAllLines(Exemple).Skip(8), Lignes);
                 Assert.Equal("SOCIETE ALPHA", Liste<Donneurs_Ordres_Lorralor>(Frm.Dgv_Donneurs_Odres).Single().Nom_Donneur_Ordre);
@@ -225,8 +219,8 @@ namespace Tools.Tests
                 Assert.EndsWith("Fichier sauvegardé : " + Sauve, Interface.Messages.Last());
 
                 string Sous = Path.Combine(Dossier, "copie.txt");
+                Interface.Fichier_Dialogue = Sous;
                 Menu(Mdi, "SaveAsToolStripMenuItem_Click");
-                Frm.Sauver_Fichier(Sous, "Enregistrer_Sous");
                 Assert.Equal(Sous, Frm.Fichier_Lorralor);
                 Assert.Equal(File.ReadAllBytes(Exemple), File.ReadAllBytes(Sous));
 
@@ -332,7 +326,6 @@ namespace Tools.Tests
                 Assert.Contains("Nom_Beneficiaire : LAMBERT LUC", Texte);
                 Assert.Contains("Nbr_Enreg_1 : 3", Texte);
 
-                Interface.Fichier_Dialogue = null;
                 Menu(Mdi, "OpenFile");
                 Menu(Mdi, "B_Rapport_Click");
                 Assert.EndsWith("Veuillez traitez un fichier avant d'en demander son rapport", Interface.Messages.Last());

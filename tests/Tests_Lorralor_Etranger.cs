@@ -29,13 +29,7 @@ namespace Tools.Tests
             Mdi = new Mdi_Application_Tools(Echantillon, "", "");
             Mdi.Show();
             Interface.Attendre();
-            Frm_Lorralor_Etranger Frm = Mdi.MdiChildren.OfType<Frm_Lorralor_Etranger>().Single();
-            // Sous Mono, un enfant montré dans le constructeur du MDI, avant le MDI lui-même, reste
-            // caché et sans Load; il est montré à nouveau une fois le MDI affiché.
-            Frm.Show();
-            Frm.Activate();
-            Interface.Attendre();
-            return Frm;
+            return Mdi.MdiChildren.OfType<Frm_Lorralor_Etranger>().Single();
         }
 
         private static Frm_Lorralor_Etranger Demarrer()
@@ -52,21 +46,6 @@ namespace Tools.Tests
         private static List<Beneficiaires_Lorralor_Etranger> Paiements(Frm_Lorralor_Etranger Frm)
         {
             return (List<Beneficiaires_Lorralor_Etranger>)((BindingSource)Frm.Dgv_Beneficiaires.DataSource).DataSource;
-        }
-
-        /// <summary>
-        /// Sous Mono, un dialogue de fichier fermé autrement que par son bouton Ouvrir/Enregistrer
-        /// rend Cancel (FileDialog.HandleFormClosedEvent), même quand Interface lui a donné son nom:
-        /// ce renvoi est levé sur les dialogues de l'éditeur, puis Interface y tape Nom et l'accepte.
-        /// </summary>
-        private static void Choisir_Fichier(Frm_Lorralor_Etranger Frm, string Nom)
-        {
-            foreach (string Champ in new[] { "openFileDialog1", "saveFileDialog1" })
-            {
-                typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(Interface.Champ<FileDialog>(Frm, Champ), true);
-            }
-            Interface.Fichier_Dialogue = Nom;
         }
 
         /// <summary>Tape un texte dans une cellule et la quitte; une saisie refusée est annulée.</summary>
@@ -93,11 +72,12 @@ namespace Tools.Tests
         }
 
         [Fact]
-        public void Ouvrir_Par_Argument_Montre_Donneurs_Paiements_Et_Controle()
+        public void Ouvrir_Par_Argument_Dialogue_Et_Glisser_Deposer()
         {
             Interface.Executer(() =>
             {
-                Frm_Lorralor_Etranger Frm = Demarrer();
+                Mdi_Application_Tools Mdi;
+                Frm_Lorralor_Etranger Frm = Demarrer(out Mdi);
                 Assert.Equal(2, Frm.Dgv_Donneurs_Odres.RowCount);
                 Assert.Equal(3, Frm.Dgv_Beneficiaires.RowCount);
                 Assert.Equal("Montant", Frm.Dgv_Beneficiaires.Columns["Montant_A_Payer_Type01"].HeaderText);
@@ -107,26 +87,15 @@ namespace Tools.Tests
                 Assert.Equal(new[] { true, false, true }, Paiements(Frm).Select(B => B.Type_04_Existe));
                 Assert.Equal("", Paiements(Frm)[1].Communication_Type07);
                 Assert.Equal(new DateTime(2026, 9, 13), ((List<Donneurs_Ordres_Lorralor_Etranger>)((BindingSource)Frm.Dgv_Donneurs_Odres.DataSource).DataSource)[0].Date_Creation);
-            });
-        }
 
-        [Fact]
-        public void Ouvrir_Par_Dialogue_Et_Par_Glisser_Deposer()
-        {
-            Interface.Executer(() =>
-            {
-                Frm_Lorralor_Etranger Frm = Demarrer();
+                // Fichier > Ouvrir, une copie choisie dans le dialogue, puis l'échantillon déposé.
                 string Fichier = Path.Combine(Environment.CurrentDirectory, Echantillon);
-                Interface.Fichier_Dialogue = null;
-                Frm.Selectionner_Fichier();
-                Assert.Equal("", Frm.Fichier_Lorralor);
-                Assert.Equal(0, Frm.Dgv_Donneurs_Odres.RowCount);
-
-                Choisir_Fichier(Frm, Fichier);
-                Frm.Selectionner_Fichier();
+                string Copie = Path.Combine(Environment.CurrentDirectory, "FOPAI_0826_COPIE.DAT");
+                File.Copy(Fichier, Copie);
+                Interface.Fichier_Dialogue = Copie;
+                Interface.Appeler(Mdi, "OpenFile", null, EventArgs.Empty);
+                Assert.Equal(Copie, Frm.Fichier_Lorralor);
                 Assert.Equal(2, Frm.Dgv_Donneurs_Odres.RowCount);
-
-                Frm.Selectionner_Fichier();
                 DataObject Donnees = new DataObject(DataFormats.FileDrop, new[] { Fichier });
                 Interface.Appeler(Frm, "Frm_Lorralor_Etranger_DragDrop", null, new DragEventArgs(Donnees, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Interface.Attendre();
@@ -216,7 +185,7 @@ namespace Tools.Tests
                 Frm_Lorralor_Etranger Frm = Demarrer();
                 string Export = Path.Combine(Environment.CurrentDirectory, "FOPAI_0826_EXPORT.DAT");
                 Frm.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
-                Choisir_Fichier(Frm, Export);
+                Interface.Fichier_Dialogue = Export;
                 Frm.Exporter_Donneur_Ordres();
                 Assert.True(Message_Vu("EXPORT_OK"));
                 Assert.Equal(File.ReadAllLines(Chemin_Echantillon()).Take(14), File.ReadAllLines(Export));
@@ -242,7 +211,7 @@ namespace Tools.Tests
                 Assert.Equal(File.ReadAllLines(Chemin_Echantillon()), File.ReadAllLines(Frm.Fichier_Lorralor));
 
                 string Copie = Path.Combine(Environment.CurrentDirectory, "copie.dat");
-                Choisir_Fichier(Frm, Copie);
+                Interface.Fichier_Dialogue = Copie;
                 Interface.Appeler(Mdi, "SaveAsToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(Copie, Frm.Fichier_Lorralor);
                 Assert.Equal(File.ReadAllLines(Chemin_Echantillon()), File.ReadAllLines(Copie));
@@ -336,9 +305,10 @@ namespace Tools.Tests
                 Assert.Contains("Nom_Beneficaire_Type06 : VAN DIJK BV", Texte);
                 Assert.Contains("Montant_Total : 2590,49", Texte);
 
-                Frm_Lorralor_Etranger Vide = new Frm_Lorralor_Etranger("", "FR");
-                Vide.Show();
-                Vide.Afficher_Rapport();
+                // Fichier > Ouvrir annulé: plus de fichier traité.
+                Interface.Appeler(Mdi, "OpenFile", null, EventArgs.Empty);
+                Interface.Appeler(Mdi, "B_Rapport_Click", null, EventArgs.Empty);
+                Assert.Equal("", Frm.Fichier_Lorralor);
                 Assert.True(Message_Vu("NO_FICHIER_TRT_RAPPORT"));
             });
         }
@@ -364,7 +334,7 @@ namespace Tools.Tests
                 {
                     File.WriteAllLines(Fichier, Contenu);
                     Interface.Messages.Clear();
-                    Choisir_Fichier(Frm, Fichier);
+                    Interface.Fichier_Dialogue = Fichier;
                     Frm.Selectionner_Fichier();
                     Assert.True(Message_Vu("PROB_FICHIER"));
                     Assert.Equal("", Frm.Fichier_Lorralor);
