@@ -1253,8 +1253,9 @@ namespace Tools
 
 
 
-                        DataGridViewRow rw = Dgv_Beneficiaires.Rows[i];
-                        Dgv_Beneficiaires.Rows.Remove(rw);
+                        // La ligne est retirée de la liste liée : sous Mono, retirer la ligne de la
+                        // grille ne la retire pas de la liste.
+                        ((BindingSource)Dgv_Beneficiaires.DataSource).RemoveAt(i);
 
 
                         // The grid shifts up after a removal. The index and the bound are both
@@ -1454,8 +1455,7 @@ namespace Tools
                         (from P in Xd_Fichier_Xml.Descendants(NameSp + "PmtInf")
                          where P.Element(NameSp + "PmtInfId") != null && P.Element(NameSp + "PmtInfId").Value == Id_Paiement
                          select P).Remove();
-                        DataGridViewRow rw = Dgv_Donneurs_Odres.Rows[i];
-                        Dgv_Donneurs_Odres.Rows.Remove(rw);
+                        ((BindingSource)Dgv_Donneurs_Odres.DataSource).RemoveAt(i);
 
                         Nbr_Rows--;
                         i--;

@@ -191,5 +191,188 @@ namespace Tools.Tests
                 G.CancelEdit();
             });
         }
+        [Fact]
+        public void Effacer_Beneficiaires_Et_Donneurs_Selectionnes_Recalcule_Les_Totaux()
+        {
+            Interface.Executer(() =>
+            {
+                Preparer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
+                XElement En_Tete = T.Xd_Fichier_Xml.Descendants(T.NameSp + "GrpHdr").Single();
+                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[1].Cells["Iban"];
+                Interface.Attendre();
+                Interface.Appeler(T, "B_Sel_All_Beneficiaires_Click", T, EventArgs.Empty);
+                Interface.Appeler(T, "B_Desel_All_Beneficiaires_Click", T, EventArgs.Empty);
+                T.Dgv_Beneficiaires.Rows[0].Cells["Selection_Benef"].Value = true;
+                T.Dgv_Beneficiaires.Rows[2].Cells["Selection_Benef"].Value = true;
+
+                // Refusée, la question laisse tout en place.
+                Interface.Reponses.Enqueue(DialogResult.Cancel);
+                T.Effacer_Beneficiaires_Selectionnes();
+                Assert.Equal(3, T.Dgv_Beneficiaires.RowCount);
+
+                T.Effacer_Beneficiaires_Selectionnes();
+                Assert.Equal("Janssens", T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
+                Assert.Equal(new[] { "111 Trav : 2 Seq : 2" }, Paiement(T, "PMT-B").Descendants(T.NameSp + "EndToEndId").Select(E => E.Value));
+                Assert.Equal("1", Paiement(T, "PMT-B").Element(T.NameSp + "NbOfTxs").Value);
+                Assert.Equal("9.75", Paiement(T, "PMT-B").Element(T.NameSp + "CtrlSum").Value.Replace(",", "."));
+                Assert.Equal("3", En_Tete.Element(T.NameSp + "NbOfTxs").Value);
+                Assert.Equal(360.25, (double)T.Dgv_En_Tete.Rows[0].Cells["CtrlSum"].Value);
+
+                Interface.Appeler(T, "B_Sel_All_Donneurs_Ordres_Click", T, EventArgs.Empty);
+                Assert.All(T.Dgv_Donneurs_Odres.Rows.Cast<DataGridViewRow>(), R => Assert.True(Boolean.Parse(R.Cells["Selection"].FormattedValue.ToString())));
+                Interface.Appeler(T, "B_Desel_All_Donneurs_Ordres_Click", T, EventArgs.Empty);
+                T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
+                Interface.Appeler(T, "B_Effacer_Donneur_Ordre_Click", T, EventArgs.Empty);
+                Assert.Equal("PMT-B", T.Dgv_Donneurs_Odres.Rows.Cast<DataGridViewRow>().Single().Cells["PaymentInformationIdentification"].Value);
+                Assert.Equal(new[] { "PMT-B" }, T.Xd_Fichier_Xml.Descendants(T.NameSp + "PmtInfId").Select(E => E.Value));
+                Assert.Equal("1", En_Tete.Element(T.NameSp + "NbOfTxs").Value);
+                Assert.Equal(9.75, (double)T.Dgv_En_Tete.Rows[0].Cells["CtrlSum"].Value);
+                Assert.Equal(0, T.Dgv_Donneurs_Odres.Rows[0].Cells["No_Ligne"].Value);
+            });
+        }
+
+        [Fact]
+        public void Exporter_Deplace_Les_Donneurs_Selectionnes_Dans_Un_Nouveau_Fichier()
+        {
+            Interface.Executer(() =>
+            {
+                string Dossier = Preparer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
+                T.Dgv_Donneurs_Odres.Rows[1].Cells["Selection"].Value = true;
+                Interface.Fichier_Dialogue = Path.Combine(Dossier, "EXPORT.xml");
+                Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
+
+                XDocument Export = XDocument.Load(Path.Combine(Dossier, "EXPORT.xml"));
+                Assert.Equal(new[] { "PMT-B" }, Export.Descendants(Ns + "PmtInfId").Select(E => E.Value));
+                XElement En_Tete = Export.Descendants(Ns + "GrpHdr").Single();
+                Assert.Equal("3", En_Tete.Element(Ns + "NbOfTxs").Value);
+                Assert.Equal(50.5, double.Parse(En_Tete.Element(Ns + "CtrlSum").Value, System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(1, T.Dgv_Donneurs_Odres.RowCount);
+                Assert.Equal("PMT-A", T.Dgv_Donneurs_Odres.Rows[0].Cells["PaymentInformationIdentification"].Value);
+                Assert.Contains(new Message().GetMessage("FR", "EXPORT_OK"), Interface.Messages.Last());
+            });
+        }
+
+        /// <summary>Sets a search window's criterion, operator and values, then searches.</summary>
+        private static int Chercher(Form Recherche, string Critere, string Operateur, string Valeur_1, string Valeur_2 = "")
+        {
+            ComboBox Criteres = Interface.Champ<ComboBox>(Recherche, "Cb_Criteres");
+            Criteres.SelectedIndex = Criteres.Items.Cast<System.Web.UI.WebControls.ListItem>().ToList().FindIndex(I => I.Value == Critere);
+            ComboBox Operateurs = Interface.Champ<ComboBox>(Recherche, "Cb_Comparaison");
+            int Index = Operateurs.Items.Cast<System.Web.UI.WebControls.ListItem>().ToList().FindIndex(I => I.Value == Operateur);
+            if (Index < 0)
+            {
+                // Ce critère n'offre pas cet opérateur.
+                return 0;
+            }
+            Operateurs.SelectedIndex = Index;
+            Interface.Champ<TextBox>(Recherche, "Txt_Critere_1").Text = Valeur_1;
+            Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Valeur_2;
+            Interface.Appeler(Recherche, "B_Chercher_Click", Recherche, EventArgs.Empty);
+            return Interface.Champ<DataGridView>(Recherche, "Dgv_Resultat_Recherche").RowCount;
+        }
+
+        /// <summary>
+        /// Each criterion finds its value with "=", and within a range or as a part of it (the one
+        /// it offers), and every operator runs; returns the window, its last search being the
+        /// first criterion's.
+        /// </summary>
+        private static Form Chercher_Partout(Tools T, string Bouton, string Nom_Fenetre, string[][] Criteres)
+        {
+            Interface.Appeler(T, Bouton, T, EventArgs.Empty);
+            Interface.Attendre();
+            Form Recherche = Application.OpenForms.Cast<Form>().Single(F => F.Name == Nom_Fenetre);
+            foreach (string[] C in Criteres.Reverse())
+            {
+                Assert.True(Chercher(Recherche, C[0], "=", C[1]) == int.Parse(C[2]), C[0]);
+                foreach (string Operateur in new[] { ">", "<", ">=", "<=" })
+                {
+                    Chercher(Recherche, C[0], Operateur, C[1]);
+                }
+                int Compris = Chercher(Recherche, C[0], "compris_entre", C[1], C[1]);
+                int Contient = Chercher(Recherche, C[0], "contient", C[1]);
+                Assert.True(Math.Max(Compris, Contient) >= int.Parse(C[2]), C[0]);
+            }
+            Assert.Empty(Interface.Messages);
+            return Recherche;
+        }
+
+        [Fact]
+        public void Rechercher_Donneurs_Beneficiaires_Et_Tous_Les_Beneficiaires_Puis_Aller_Vers()
+        {
+            Interface.Executer(() =>
+            {
+                Preparer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
+                Form Recherche = Chercher_Partout(T, "B_Rechercher_Dans_Donneurs_Ordres_Click", "Search_Donneurs_Ordres", new[] {
+                    new[] { "identifiant", "PMT-B", "1" }, new[] { "NO_EMPLOYEUR", "111", "2" }, new[] { "dt_execution", "2026-12-15", "2" },
+                    new[] { "no_iban", "BE68539007547034", "2" }, new[] { "no_bic", "GKCCBEBB", "2" }, new[] { "nom", "Societe A", "2" },
+                    new[] { "no_unique_entreprise", "0123456749", "2" }, new[] { "code_pays", "BE", "2" } });
+                Interface.Champ<Button>(Recherche, "B_Aller_Vers").PerformClick();
+                Assert.Equal(1, T.Dgv_Donneurs_Odres.CurrentRow.Index);
+                Interface.Attendre();
+                Assert.Equal(3, T.Dgv_Beneficiaires.RowCount);
+
+                Recherche = Chercher_Partout(T, "B_Rechercher_Dans_Beneficaires_Click", "Search_Beneficiaires", new[] {
+                    new[] { "nom", "Durand", "1" }, new[] { "no_iban", "BE71096123456769", "1" }, new[] { "no_bic", "GEBABEBB", "2" },
+                    new[] { "montant", "9,75", "1" }, new[] { "identifiant", "111 Trav : 2 Seq : 2", "1" } });
+                Interface.Champ<Button>(Recherche, "B_Aller_Vers").PerformClick();
+                Assert.Equal(2, T.Dgv_Beneficiaires.CurrentRow.Index);
+
+                Recherche = Chercher_Partout(T, "B_Rechercher_Dans_Tous_Beneficaires_Click", "Search_All_Beneficiaires", new[] {
+                    new[] { "nom", "Martin", "1" }, new[] { "no_iban", "BE71096123456769", "2" }, new[] { "no_bic", "GEBABEBB", "3" },
+                    new[] { "montant", "250.5", "1" }, new[] { "identifiant", "111 Trav : 1 Seq : 1", "1" } });
+                Interface.Champ<Button>(Recherche, "B_Aller_Vers").PerformClick();
+                Interface.Attendre();
+                Assert.Equal(0, T.Dgv_Donneurs_Odres.CurrentRow.Index);
+                Assert.Equal(1, T.Dgv_Beneficiaires.CurrentRow.Index);
+            });
+        }
+
+        [Fact]
+        public void Rapports_Du_Donneur_Courant_Et_Specifique_Et_Message_Sans_Fichier()
+        {
+            Interface.Executer(() =>
+            {
+                Preparer("FOPAI_0881_SEPA.xml");
+                Mdi_Application_Tools Mdi = Demarrer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Mdi);
+                List<string> Rapports = new List<string>();
+                Interface.Avant_Fermeture = F => Rapports.Add(F.Name + "\n" + Interface.Champ<Microsoft.Reporting.WinForms.ReportViewer>(F, "Rapport").Text);
+                Interface.Appeler(Mdi, "B_Rapport_Click", Mdi, EventArgs.Empty);
+                Assert.StartsWith("Rapport_Lorralor_Sepa", Rapports[0]);
+                Assert.Contains("Nom_Fichier = FOPAI_0881_SEPA.XML", Rapports[0]);
+                Assert.Contains("PaymentInformationIdentification : PMT-A", Rapports[0]);
+                Assert.Contains("Name : Martin", Rapports[0]);
+                Assert.Contains("MessageIdentification : MSG-0001", Rapports[0]);
+
+                // Les deux donneurs partagent BIC, employeur, IBAN et date : le rapport
+                // spécifique est offert.
+                Assert.True(Interface.Champ<Button>(T, "B_Rapport_Specifique").Visible);
+                Interface.Appeler(T, "B_Selection_Specifique", T, EventArgs.Empty);
+                Assert.StartsWith("Rapport_Selection_Multiple", Rapports[1]);
+                Assert.Contains("NumberOfTransactions : 5", Rapports[1]);
+
+                T.Selectionner_Fichier();
+                Interface.Appeler(Mdi, "B_Rapport_Click", Mdi, EventArgs.Empty);
+                Assert.Contains(new Message().GetMessage("FR", "NO_FICHIER_TRT_RAPPORT"), Interface.Messages.Last());
+                Assert.Equal(2, Rapports.Count);
+            });
+        }
+
+        [Fact]
+        public void Aide_S_Ouvre_Dans_La_Langue_Choisie()
+        {
+            Interface.Executer(() =>
+            {
+                Preparer();
+                Mdi_Application_Tools Mdi = Demarrer("");
+                Interface.Appeler(Mdi, "néerlandaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
+                Interface.Appeler(Mdi, "aideToolStripMenuItem_Click", Mdi, EventArgs.Empty);
+                Form Aide = Application.OpenForms.Cast<Form>().Single(F => F.Name == "Aide");
+                Assert.Equal(new Message().GetMessage("NL", "AIDE"), Aide.Text);
+            });
+        }
     }
 }
