@@ -20,6 +20,8 @@ namespace Tools.Tests
         public static Queue<DialogResult> Reponses = new Queue<DialogResult>();
         /// <summary>File name typed into the next file dialog; null cancels it.</summary>
         public static string Fichier_Dialogue;
+        /// <summary>File name the last file dialog proposed.</summary>
+        public static string Nom_Propose;
         /// <summary>Called with each other modal form before it is closed.</summary>
         public static Action<Form> Avant_Fermeture;
 
@@ -121,6 +123,7 @@ namespace Tools.Tests
                 F.DialogResult = DialogResult.Cancel;
                 return;
             }
+            Nom_Propose = Path.GetFileName(Champ_Prive<ComboBox>(Dialogue, "fileNameComboBox").Text);
             // Mono takes the name only from its own box and its own Open/Save button.
             Champ_Prive<ComboBox>(Dialogue, "fileNameComboBox").Text = Fichier_Dialogue;
             Fichier_Dialogue = null;

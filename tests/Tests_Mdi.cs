@@ -113,6 +113,7 @@ namespace Tools.Tests
 
                 Interface.Fichier_Dialogue = Path.Combine(Dossier, "COPIE.xml");
                 Interface.Appeler(Mdi, "SaveAsToolStripMenuItem_Click", Mdi, EventArgs.Empty);
+                Assert.Matches(@"^FOPAI_0881_SEPA#\d{8}_\d{6}\.xml$", Interface.Nom_Propose);
                 Assert.True(File.Exists(Path.Combine(Dossier, "COPIE.xml")));
 
                 // Quitter : la question de sauvegarde, refusée, ferme l'éditeur sans rien écrire.

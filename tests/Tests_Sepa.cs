@@ -147,6 +147,14 @@ namespace Tools.Tests
                 Assert.Equal("BE43068999999501", Donneur.Element(N + "DbtrAcct").Descendants(N + "IBAN").Single().Value);
                 Assert.Equal("GEBABEBB", Donneur.Element(N + "DbtrAgt").Descendants(N + "BIC").Single().Value);
                 Assert.Equal("2026-12-20", Donneur.Element(N + "ReqdExctnDt").Element(N + "Dt").Value);
+                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Col_Priorite"];
+                T.Dgv_Donneurs_Odres.BeginEdit(true);
+                ComboBox Priorite = (ComboBox)T.Dgv_Donneurs_Odres.EditingControl;
+                // La liste de Mono s'ouvre sur le premier choix (HIGH) : l'utilisateur passe par NORM.
+                Priorite.SelectedValue = "NORM";
+                Priorite.SelectedValue = "HIGH";
+                T.Dgv_Donneurs_Odres.EndEdit();
+                Assert.Equal("HIGH", Donneur.Descendants(N + "InstrPrty").Single().Value);
 
                 // Bénéficiaire : IBAN contrôlé ; un montant tapé avec un point est accepté et les
                 // sommes de contrôle du donneur d'ordres et de l'en-tête suivent.
