@@ -387,6 +387,9 @@ namespace Tools
                 // The caller receives the share path, not the drive-letter path.
                 Variables_Globales.Nom_Fichier_Selectionne = listView1.SelectedItems[0].Tag.ToString();
                 Sauver_Fichier_ini();
+                // Mono valide encore la zone du lecteur à la fermeture, ce qui relit le dossier
+                // et efface le choix.
+                Txt_Disque.CausesValidation = false;
                 this.Close();
             }
         }
@@ -420,6 +423,9 @@ namespace Tools
 
                 Variables_Globales.Nom_Fichier_Selectionne = listView1.SelectedItems[0].Tag.ToString();
                 Sauver_Fichier_ini();
+                // Mono valide encore la zone du lecteur à la fermeture, ce qui relit le dossier
+                // et efface le choix.
+                Txt_Disque.CausesValidation = false;
                 this.Close();
             }
         }

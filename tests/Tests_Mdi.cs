@@ -163,9 +163,6 @@ namespace Tools.Tests
                         Interface.Attendre();
                         Interface.Champ<ComboBox>(F, "Cmb_Filter").SelectedIndex = 2;
                         Fichiers.Items.Cast<ListViewItem>().Single(I => I.Text == "FOPAI_0881_SEPA.xml").Selected = true;
-                        // Mono valide encore la zone du lecteur à la fermeture, ce qui relit le
-                        // dossier et efface le choix ; .NET ne valide que le contrôle actif.
-                        Interface.Champ<TextBox>(F, "Txt_Disque").CausesValidation = false;
                         Interface.Champ<Button>(F, "Cb_Ok").PerformClick();
                     };
                     Tools T = Tests_Sepa.Editeur(Mdi);
