@@ -685,8 +685,8 @@ namespace Tools
             {
                 this.LangueToolStripMenuItem.Visible = false;
             }
-            // Les éditeurs ouverts par le constructeur ne sont montrés qu'une fois la fenêtre
-            // principale affichée.
+            // Sous Mono, les éditeurs ouverts par le constructeur restent cachés : ils sont
+            // montrés une fois la fenêtre principale affichée.
             foreach (Form Enfant in MdiChildren)
             {
                 Enfant.Show();
