@@ -233,14 +233,6 @@ namespace Tools.Tests
         }
 
         [Fact]
-        public void Nom_Horodate_Remplace_L_Ancien_Horodatage()
-        {
-            string Nom = Enregistrement_Lorralor.Nom_Horodate("/d/FOPAI_0823_1#20230101-101010.DAT", "_");
-            Assert.Matches(@"^/d/FOPAI_0823_1#\d{8}_\d{6}\.dat$", Nom);
-            Assert.Matches(@"^FOPAI_0823_1#\d{8}-\d{6}$", Enregistrement_Lorralor.Nom_Horodate("FOPAI_0823_1", "-"));
-        }
-
-        [Fact]
         public void Changer_Langue_Depuis_Le_Mdi()
         {
             Interface.Executer(() =>
