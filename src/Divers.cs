@@ -103,6 +103,16 @@ namespace Tools
         }
 
         /// <summary>
+        /// Compte belge de 12 chiffres : ses deux derniers chiffres sont les dix premiers modulo 97,
+        /// 97 quand ce reste est 0. Par exemple 539007547034 : 5390075470 mod 97 = 34.
+        /// </summary>
+        public bool Verifier_Compte_Belge(long Compte)
+        {
+            long Controle = Compte / 100 % 97;
+            return Compte < 1000000000000 && Compte % 100 == (Controle == 0 ? 97 : Controle);
+        }
+
+        /// <summary>
         /// Copie profonde de la liste, que le rapport peut modifier sans toucher la grille.
         /// </summary>
         public List<Donneurs_Ordres> Cloner_Liste_Donneurs_Ordres(List<Donneurs_Ordres> Liste)

@@ -608,7 +608,7 @@ namespace Tools
                 {
                     case Type_Zone_Lorralor.Nombre:
                         Valeur = long.Parse(Texte.Replace("-", ""), NumberStyles.None);
-                        if (Compte && !Compte_Valide((long)Valeur))
+                        if (Compte && !new Divers().Verifier_Compte_Belge((long)Valeur))
                         {
                             throw new FormatException(Texte);
                         }
@@ -645,16 +645,6 @@ namespace Tools
                 MessageBox.Show(Msg.GetMessage(Langue, Cle) + Suite, Msg.GetMessage(Langue, Titre), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-        }
-
-        /// <summary>
-        /// A Belgian account of 12 digits: its last two digits are its first ten modulo 97, 97
-        /// where that is 0. For example 539007547034: 5390075470 mod 97 = 34.
-        /// </summary>
-        private static bool Compte_Valide(long Compte)
-        {
-            long Controle = Compte / 100 % 97;
-            return Compte < 1000000000000 && Compte % 100 == (Controle == 0 ? 97 : Controle);
         }
 
         /// <summary>

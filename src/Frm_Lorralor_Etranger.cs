@@ -864,13 +864,15 @@ namespace Tools
             if (Nom_Colonne == "Num_Compte_A_Debiter_Type01")
             {
                 New_Valeur = New_Valeur.PadLeft(12, '0');
-                if (!Verifier_Compte(New_Valeur))
+                long Numero;
+                if (New_Valeur.Length != 12 || !long.TryParse(New_Valeur, NumberStyles.None, CultureInfo.InvariantCulture, out Numero) ||
+                    !new Divers().Verifier_Compte_Belge(Numero))
                 {
                     MessageBox.Show(Msg.GetMessage(Langue, "MSG_NO_CPT_KO"), Msg.GetMessage(Langue, "CPT_PAS_VALIDE"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     e.Cancel = true;
                     return;
                 }
-                Valeur = long.Parse(New_Valeur);
+                Valeur = Numero;
             }
             if (Nom_Colonne == "Num_Compte_Beneficiaire_Type06")
             {
@@ -919,20 +921,6 @@ namespace Tools
                     Cellule.Value = Iban;
                 }
             }
-        }
-
-        /// <summary>
-        /// Compte belge de 12 chiffres: les 10 premiers modulo 97 donnent les 2 derniers (97 pour 0).
-        /// </summary>
-        private bool Verifier_Compte(string Compte)
-        {
-            long Numero;
-            if (Compte.Length != 12 || !long.TryParse(Compte, NumberStyles.None, CultureInfo.InvariantCulture, out Numero))
-            {
-                return false;
-            }
-            long Reste = (Numero / 100) % 97;
-            return (Reste == 0 ? 97 : Reste) == Numero % 100;
         }
 
         public void Quitter_Fenetre()

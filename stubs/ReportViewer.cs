@@ -105,7 +105,7 @@ namespace Microsoft.Reporting.WinForms
 
         public void RefreshReport()
         {
-            Texte.Text = LocalReport.Texte().Replace("\n", Environment.NewLine).Replace("\r\r", "\r");
+            Texte.Text = LocalReport.Texte();
         }
 
         public DialogResult PrintDialog()
