@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 
 namespace Tools
@@ -110,6 +112,41 @@ namespace Tools
         {
             long Controle = Compte / 100 % 97;
             return Compte < 1000000000000 && Compte % 100 == (Controle == 0 ? 97 : Controle);
+        }
+
+        /// <summary>
+        /// Sous Mono, une grille défilée vers la droite garde sa première colonne affichée quand
+        /// ses colonnes sont retirées, et son dessin échoue : la cellule courante est d'abord
+        /// ramenée à la première colonne, ce qui la fait revenir au début, puis la grille est vidée.
+        /// </summary>
+        public static void Vider_Grille(DataGridView Dgv)
+        {
+            DataGridViewColumn Premiere = Dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            if (Dgv.RowCount > 0 && Premiere != null)
+            {
+                Dgv.CurrentCell = Dgv.Rows[0].Cells[Premiere.Index];
+            }
+            Dgv.DataSource = null;
+        }
+
+        /// <summary>
+        /// Sous Mono, la grille convertit le texte tapé avant CellValidating ; un texte qu'elle ne
+        /// peut convertir en valeur de la colonne lève DataError, sans message, et garde la cellule
+        /// en édition. Ce texte est donné tel quel au contrôle de la colonne (Controle), comme sous
+        /// Windows, puis la cellule reprend sa valeur. Vrai quand le contrôle a accepté le texte.
+        /// </summary>
+        public static bool Controler_Texte_Saisi(object sender, DataGridViewDataErrorEventArgs e, DataGridViewCellValidatingEventHandler Controle)
+        {
+            DataGridView Dgv = (DataGridView)sender;
+            if ((e.Context & DataGridViewDataErrorContexts.Commit) == 0 || Dgv.EditingControl == null)
+            {
+                return false;
+            }
+            DataGridViewCellValidatingEventArgs Saisie = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
+                BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { e.ColumnIndex, e.RowIndex, Dgv.EditingControl.Text }, null);
+            Controle(Dgv, Saisie);
+            Dgv.CancelEdit();
+            return !Saisie.Cancel;
         }
 
         /// <summary>

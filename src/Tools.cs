@@ -119,6 +119,8 @@ namespace Tools
             }
 
             InitializeComponent();
+            // Sous Mono, un montant que la grille ne peut convertir est donné au contrôle de la colonne.
+            Dgv_Beneficiaires.DataError += (s, e) => Divers.Controler_Texte_Saisi(s, e, Dgv_Beneficiaires_CellValidating);
 
             CenterToScreen();
         }

@@ -180,23 +180,16 @@ namespace Tools.Tests
             {
                 Preparer("FOPAI_0881_SEPA.xml");
                 Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
-                DataGridView G = T.Dgv_Beneficiaires;
-                G.CurrentCell = G.Rows[1].Cells["Amount"];
-                G.BeginEdit(true);
-                // Mono's grid parses the typed text before CellValidating, so the check is given
-                // the typed text directly, as .NET's grid gives it.
-                Func<string, DataGridViewCellValidatingEventArgs> Saisie = Texte => (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(
-                    typeof(DataGridViewCellValidatingEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
-                    null, new object[] { G.CurrentCell.ColumnIndex, 1, Texte }, null);
-                DataGridViewCellValidatingEventArgs Point = Saisie("75.25");
-                Interface.Appeler(T, "Dgv_Beneficiaires_CellValidating", G, Point);
-                Assert.False(Point.Cancel);
-                Assert.Equal(75.25, (double)G.Rows[1].Cells["Amount"].Value);
-                DataGridViewCellValidatingEventArgs Texte_Invalide = Saisie("douze");
-                Interface.Appeler(T, "Dgv_Beneficiaires_CellValidating", G, Texte_Invalide);
-                Assert.True(Texte_Invalide.Cancel);
+                XElement Donneur = Paiement(T, "PMT-A");
+                // Tapé avec un point, le montant est pris avec une virgule et les sommes suivent.
+                Saisir(T.Dgv_Beneficiaires, 1, "Amount", "75.25");
+                Assert.Empty(Interface.Messages);
+                Assert.Equal(75.25, (double)T.Dgv_Beneficiaires.Rows[1].Cells["Amount"].Value);
+                Assert.Equal("175.25", Donneur.Element(T.NameSp + "CtrlSum").Value);
+                Assert.Equal("225.75", T.Xd_Fichier_Xml.Descendants(T.NameSp + "GrpHdr").Single().Element(T.NameSp + "CtrlSum").Value);
+                Saisir(T.Dgv_Beneficiaires, 1, "Amount", "douze");
                 Assert.Single(Interface.Messages);
-                G.CancelEdit();
+                Assert.Equal(75.25, (double)T.Dgv_Beneficiaires.Rows[1].Cells["Amount"].Value);
             });
         }
         [Fact]
