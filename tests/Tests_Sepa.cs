@@ -373,6 +373,8 @@ namespace Tools.Tests
                 Interface.Appeler(Mdi, "aideToolStripMenuItem_Click", Mdi, EventArgs.Empty);
                 Form Aide = Application.OpenForms.Cast<Form>().Single(F => F.Name == "Aide");
                 Assert.Equal(new Message().GetMessage("NL", "AIDE"), Aide.Text);
+                // La version est celle de la barre de titre.
+                Assert.StartsWith("Tools 1.5.0" + Environment.NewLine, Aide.Controls[0].Text);
             });
         }
     }
