@@ -121,7 +121,8 @@ namespace Tools
         /// </summary>
         public static void Vider_Grille(DataGridView Dgv)
         {
-            DataGridViewColumn Premiere = Dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            // GetFirstColumn de Mono rend toujours null.
+            DataGridViewColumn Premiere = Dgv.Columns.Cast<DataGridViewColumn>().Where(C => C.Visible).OrderBy(C => C.DisplayIndex).FirstOrDefault();
             if (Dgv.RowCount > 0 && Premiere != null)
             {
                 Dgv.CurrentCell = Dgv.Rows[0].Cells[Premiere.Index];
