@@ -136,9 +136,9 @@ namespace Tools
         public void Selectionner_Fichier()
         {
             // Initialiser la fenêtre
-            Dgv_Donneurs_Odres.DataSource = null;
-            Dgv_En_Tete.DataSource = null;
-            Dgv_Beneficiaires.DataSource = null;
+            Divers.Vider_Grille(Dgv_Donneurs_Odres);
+            Divers.Vider_Grille(Dgv_En_Tete);
+            Divers.Vider_Grille(Dgv_Beneficiaires);
             // The form is reset before the dialog is shown. Cancelling therefore leaves no file
             // loaded.
             Xd_Fichier_Xml = new XDocument();
@@ -152,6 +152,12 @@ namespace Tools
                 Selection_Fichier_Asp2 SfA2 = new Selection_Fichier_Asp2("SEPA",Langue);
 
                 SfA2.ShowDialog(this);
+                // Fermé sans choix, le nom est vide : comme Annuler ci-dessous.
+                if (Variables_Globales.Nom_Fichier_Selectionne == "")
+                {
+                    Txt_Fichier_Xml.Text = "";
+                    return;
+                }
                 // In this mode the UNC prefix is shown as a drive letter, but the file is still
                 // accessed through its UNC path.
                 Txt_Fichier_Xml.Text = Variables_Globales.Nom_Fichier_Selectionne.Replace(Variables_Globales.Drive_Unc,
@@ -193,6 +199,7 @@ namespace Tools
           
             B_Transferer.Enabled = false;
             b_Sauver.Enabled = false;
+            B_Rapport_Specifique.Visible = false;
 
         }
 
@@ -337,7 +344,7 @@ namespace Tools
                 Dt_Creation = Premier_Enregistrement[2].Substring(4, 4) + "-" + Premier_Enregistrement[2].Substring(2, 2) + "-" + Premier_Enregistrement[2].Substring(0, 2);
                 Dt_Execution = Premier_Enregistrement[4].Substring(4, 4) + "-" + Premier_Enregistrement[4].Substring(2, 2) + "-" + Premier_Enregistrement[4].Substring(0, 2);
                 Donneur_Ordre = Premier_Enregistrement[7];
-                No_Entreprise = Premier_Enregistrement[30];
+                No_Entreprise = Premier_Enregistrement[29];
 
                 Fichier_Csv_Temp = sRreader.ReadLine();
             }
@@ -483,7 +490,7 @@ namespace Tools
             // The amount is in cents, as in the totals pass. For example, "250" is written as 2.5.
             D = double.Parse(Donnees[17].Replace(',', '.')) / 100;
             
-            Sw.WriteLine("<InstdAmt Ccy=\"EUR\">" + D.ToString() + "</InstdAmt>");
+            Sw.WriteLine("<InstdAmt Ccy=\"EUR\">" + D.ToString().Replace(',', '.') + "</InstdAmt>");
             Sw.WriteLine("</Amt>");
             Sw.WriteLine("<CdtrAgt>");
             Sw.WriteLine("<FinInstnId>");
@@ -634,6 +641,11 @@ namespace Tools
         public void Changer_Langue(string Langue)
         {
             AddComboBoxColumn();
+            // La nouvelle colonne est vide : chaque donneur d'ordres y retrouve sa priorité.
+            for (int i = 0; i < Dgv_Donneurs_Odres.RowCount; i++)
+            {
+                Dgv_Donneurs_Odres.Rows[i].Cells["Col_Priorite"].Value = Dgv_Donneurs_Odres.Rows[i].Cells["InstrPrty"].Value.ToString();
+            }
             Gb_Fichier_Xml.Text = Msg.GetMessage(Langue, "SEL_FICHIER_XML");
             Gb_Header.Text = Msg.GetMessage(Langue, "EN_TETE");
             Gb_Donneurs_Ordres.Text = Msg.GetMessage(Langue,  "DONNEURS_ORDRES");
@@ -881,9 +893,9 @@ namespace Tools
                                     Msg.GetMessage(Langue,  "ERREUR"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Txt_Fichier_Xml.Text = "";
                     Fichier_Xml = "";
-                    Dgv_Donneurs_Odres.DataSource = null;
-                    Dgv_En_Tete.DataSource = null;
-                    Dgv_Beneficiaires.DataSource = null;
+                    Divers.Vider_Grille(Dgv_Donneurs_Odres);
+                    Divers.Vider_Grille(Dgv_En_Tete);
+                    Divers.Vider_Grille(Dgv_Beneficiaires);
                     Xd_Fichier_Xml = new XDocument();
                     Initialiser_Boutons();
                 }
@@ -1006,7 +1018,7 @@ namespace Tools
         {
             // The beneficiary grid is emptied before it is rebound for the newly selected payer. A
             // failed read therefore leaves it empty instead of showing the previous payer's rows.
-            Dgv_Beneficiaires.DataSource = null;
+            Divers.Vider_Grille(Dgv_Beneficiaires);
             Dgv_Beneficiaires.Refresh();
             if (Dgv_Donneurs_Odres.RowCount > 0)
             {
@@ -1032,7 +1044,7 @@ namespace Tools
                            
                             // Results of an open beneficiary search refer to the previous payer,
                             // so they are cleared.
-                            SB.Dgv_Resultat_Recherche.DataSource = null;
+                            Divers.Vider_Grille(SB.Dgv_Resultat_Recherche);
                           }
                     }
                     Search_Donneurs_Ordres SDO = new Search_Donneurs_Ordres();
@@ -1470,6 +1482,9 @@ namespace Tools
             Numeroter_Donneurs_Ordres();
 
             Calculer_En_Tete(Xd_Fichier_Xml);
+            // Sous Mono, la grille des bénéficiaires reste celle du donneur retiré (ou vide) : elle
+            // est relue pour le donneur courant.
+            Dgv_Debiteur_SelectionChanged(this, EventArgs.Empty);
             // The delete and export buttons need at least two payers remaining.
             if (Dgv_Donneurs_Odres.RowCount > 1)
             {
@@ -1952,9 +1967,9 @@ namespace Tools
         private void F_Fermer_Click(object sender, EventArgs e)
         {
             Txt_Fichier_Xml.Text = "";
-            Dgv_En_Tete.DataSource = null;
-            Dgv_Beneficiaires.DataSource = null;
-            Dgv_Donneurs_Odres.DataSource = null;
+            Divers.Vider_Grille(Dgv_En_Tete);
+            Divers.Vider_Grille(Dgv_Beneficiaires);
+            Divers.Vider_Grille(Dgv_Donneurs_Odres);
             b_Sauver.Enabled = false;
             B_Rechercher_Dans_Tous_Beneficaires.Enabled = false;
             B_Rechercher_Dans_Donneurs_Ordres.Enabled = false;
@@ -2222,9 +2237,8 @@ namespace Tools
             int Nbr_Rows = Dgv_Donneurs_Odres.RowCount;
             for (int i = 0; i < Nbr_Rows; i++)
             {
-                // The string "true" is stored, and the checkbox formats it so that Boolean.Parse
-                // reads it as ticked.
-                Dgv_Donneurs_Odres.Rows[i].Cells["Selection"].Value = "true";
+                // Un booléen : Mono ne dessine pas cochée une case qui tient la chaîne "true".
+                Dgv_Donneurs_Odres.Rows[i].Cells["Selection"].Value = true;
             }
         }
 
@@ -2233,7 +2247,7 @@ namespace Tools
             int Nbr_Rows = Dgv_Donneurs_Odres.RowCount;
             for (int i = 0; i < Nbr_Rows; i++)
             {
-                Dgv_Donneurs_Odres.Rows[i].Cells["Selection"].Value = "false";
+                Dgv_Donneurs_Odres.Rows[i].Cells["Selection"].Value = false;
             }
         }
 
@@ -2242,7 +2256,7 @@ namespace Tools
             int Nbr_Rows = Dgv_Beneficiaires.RowCount;
             for (int i = 0; i < Nbr_Rows; i++)
             {
-                Dgv_Beneficiaires.Rows[i].Cells["Selection_Benef"].Value = "true";
+                Dgv_Beneficiaires.Rows[i].Cells["Selection_Benef"].Value = true;
             }
         }
 
@@ -2251,7 +2265,7 @@ namespace Tools
             int Nbr_Rows = Dgv_Beneficiaires.RowCount;
             for (int i = 0; i < Nbr_Rows; i++)
             {
-                Dgv_Beneficiaires.Rows[i].Cells["Selection_Benef"].Value = "false";
+                Dgv_Beneficiaires.Rows[i].Cells["Selection_Benef"].Value = false;
             }
         }
 

@@ -54,14 +54,15 @@ namespace Tools.Tests
         {
             Interface.Executer(() =>
             {
-                string Dossier = Tests_Sepa.Preparer();
-                Mdi_Application_Tools Mdi = Tests_Sepa.Demarrer("");
+                string Dossier = Tests_Sepa.Preparer("FOPAI_0881_SEPA.xml");
+                Mdi_Application_Tools Mdi = Tests_Sepa.Demarrer("FOPAI_0881_SEPA.xml");
                 Interface.Appeler(Mdi, "néerlandaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
                 Assert.Equal(Msg.GetMessage("NL", "FICHIER"), Interface.Champ<ToolStripMenuItem>(Mdi, "fileMenu").Text);
                 Tools T = Tests_Sepa.Editeur(Mdi);
                 Assert.Equal("NL", T.Langue);
                 Assert.Equal(Msg.GetMessage("NL", "EN_TETE"), Interface.Champ<GroupBox>(T, "Gb_Header").Text);
                 Assert.Contains("language=N", File.ReadAllText(Path.Combine(Dossier, "tools.ini")));
+                Assert.Equal("NORM", T.Dgv_Donneurs_Odres.Rows[1].Cells["Col_Priorite"].Value);
                 Interface.Appeler(Mdi, "françaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
                 Assert.Equal(Msg.GetMessage("FR", "EN_TETE"), Interface.Champ<GroupBox>(T, "Gb_Header").Text);
                 Assert.Contains("language=F", File.ReadAllText(Path.Combine(Dossier, "tools.ini")));
@@ -169,6 +170,11 @@ namespace Tools.Tests
                     T.Activate();
                     Interface.Appeler(Mdi, "OpenFile", Mdi, EventArgs.Empty);
                     Assert.Equal(2, T.Dgv_Donneurs_Odres.RowCount);
+                    // Fermé sans choix, le choix de fichier laisse l'éditeur vide, sans message.
+                    Interface.Avant_Fermeture = null;
+                    Interface.Appeler(Mdi, "OpenFile", Mdi, EventArgs.Empty);
+                    Assert.Equal(0, T.Dgv_Donneurs_Odres.RowCount);
+                    Assert.Empty(Interface.Messages);
                     Assert.Contains("save_directory=\\\\client\\c$\\" + Sous_Dossier, File.ReadAllText(Path.Combine(Dossier, "tools.ini")));
                 }
                 finally

@@ -106,6 +106,9 @@ namespace Tools.Tests
                 Assert.Equal(350.5, (double)T.Dgv_Donneurs_Odres.Rows[0].Cells["CtrlSum"].Value);
                 Assert.Equal("2026-12-15", T.Dgv_Donneurs_Odres.Rows[0].Cells["RequestedExecutionDate"].Value);
                 Assert.Equal(2, T.Dgv_Beneficiaires.RowCount);
+                XDocument Converti = XDocument.Load(Path.Combine(Dossier, "FOPAI_0881_PAIE.xml"));
+                Assert.Equal(new[] { "100", "250.5" }, Converti.Descendants(Ns + "InstdAmt").Select(E => E.Value));
+                Assert.Equal("0123456749", T.Dgv_En_Tete.Rows[0].Cells["Identification"].Value);
 
                 File.WriteAllText(Path.Combine(Dossier, "NOTES.TXT"), "");
                 Glisser(Path.Combine(Dossier, "NOTES.TXT"));
@@ -203,7 +206,9 @@ namespace Tools.Tests
                 T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[1].Cells["Iban"];
                 Interface.Attendre();
                 Interface.Appeler(T, "B_Sel_All_Beneficiaires_Click", T, EventArgs.Empty);
+                Assert.All(T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>(), R => Assert.Equal<object>(true, R.Cells["Selection_Benef"].Value));
                 Interface.Appeler(T, "B_Desel_All_Beneficiaires_Click", T, EventArgs.Empty);
+                Assert.All(T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>(), R => Assert.Equal<object>(false, R.Cells["Selection_Benef"].Value));
                 T.Dgv_Beneficiaires.Rows[0].Cells["Selection_Benef"].Value = true;
                 T.Dgv_Beneficiaires.Rows[2].Cells["Selection_Benef"].Value = true;
 
@@ -221,11 +226,16 @@ namespace Tools.Tests
                 Assert.Equal(360.25, (double)T.Dgv_En_Tete.Rows[0].Cells["CtrlSum"].Value);
 
                 Interface.Appeler(T, "B_Sel_All_Donneurs_Ordres_Click", T, EventArgs.Empty);
-                Assert.All(T.Dgv_Donneurs_Odres.Rows.Cast<DataGridViewRow>(), R => Assert.True(Boolean.Parse(R.Cells["Selection"].FormattedValue.ToString())));
+                Assert.All(T.Dgv_Donneurs_Odres.Rows.Cast<DataGridViewRow>(), R => Assert.Equal<object>(true, R.Cells["Selection"].Value));
                 Interface.Appeler(T, "B_Desel_All_Donneurs_Ordres_Click", T, EventArgs.Empty);
+                Assert.All(T.Dgv_Donneurs_Odres.Rows.Cast<DataGridViewRow>(), R => Assert.Equal<object>(false, R.Cells["Selection"].Value));
+                // Le donneur courant est effacé : la grille montre ensuite les bénéficiaires du suivant.
+                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"];
+                Interface.Attendre();
                 T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
                 Interface.Appeler(T, "B_Effacer_Donneur_Ordre_Click", T, EventArgs.Empty);
                 Assert.Equal("PMT-B", T.Dgv_Donneurs_Odres.Rows.Cast<DataGridViewRow>().Single().Cells["PaymentInformationIdentification"].Value);
+                Assert.Equal("Janssens", T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
                 Assert.Equal(new[] { "PMT-B" }, T.Xd_Fichier_Xml.Descendants(T.NameSp + "PmtInfId").Select(E => E.Value));
                 Assert.Equal("1", En_Tete.Element(T.NameSp + "NbOfTxs").Value);
                 Assert.Equal(9.75, (double)T.Dgv_En_Tete.Rows[0].Cells["CtrlSum"].Value);
@@ -240,17 +250,20 @@ namespace Tools.Tests
             {
                 string Dossier = Preparer("FOPAI_0881_SEPA.xml");
                 Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
-                T.Dgv_Donneurs_Odres.Rows[1].Cells["Selection"].Value = true;
+                // Le donneur courant est exporté : la grille montre ensuite les bénéficiaires du suivant.
+                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"];
+                T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
                 Interface.Fichier_Dialogue = Path.Combine(Dossier, "EXPORT.xml");
                 Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
 
                 XDocument Export = XDocument.Load(Path.Combine(Dossier, "EXPORT.xml"));
-                Assert.Equal(new[] { "PMT-B" }, Export.Descendants(Ns + "PmtInfId").Select(E => E.Value));
+                Assert.Equal(new[] { "PMT-A" }, Export.Descendants(Ns + "PmtInfId").Select(E => E.Value));
                 XElement En_Tete = Export.Descendants(Ns + "GrpHdr").Single();
-                Assert.Equal("3", En_Tete.Element(Ns + "NbOfTxs").Value);
-                Assert.Equal(50.5, double.Parse(En_Tete.Element(Ns + "CtrlSum").Value, System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal("2", En_Tete.Element(Ns + "NbOfTxs").Value);
+                Assert.Equal(350.5, double.Parse(En_Tete.Element(Ns + "CtrlSum").Value, System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal(1, T.Dgv_Donneurs_Odres.RowCount);
-                Assert.Equal("PMT-A", T.Dgv_Donneurs_Odres.Rows[0].Cells["PaymentInformationIdentification"].Value);
+                Assert.Equal("PMT-B", T.Dgv_Donneurs_Odres.Rows[0].Cells["PaymentInformationIdentification"].Value);
+                Assert.Equal(new object[] { "Peeters", "Janssens", "Durand" }, T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>().Select(R => R.Cells["Name"].Value));
                 Assert.Contains(new Message().GetMessage("FR", "EXPORT_OK"), Interface.Messages.Last());
             });
         }
@@ -356,6 +369,8 @@ namespace Tools.Tests
                 Assert.Contains("NumberOfTransactions : 5", Rapports[1]);
 
                 T.Selectionner_Fichier();
+                Assert.Equal(0, T.Dgv_Donneurs_Odres.RowCount);
+                Assert.False(Interface.Champ<Button>(T, "B_Rapport_Specifique").Visible);
                 Interface.Appeler(Mdi, "B_Rapport_Click", Mdi, EventArgs.Empty);
                 Assert.Contains(new Message().GetMessage("FR", "NO_FICHIER_TRT_RAPPORT"), Interface.Messages.Last());
                 Assert.Equal(2, Rapports.Count);
