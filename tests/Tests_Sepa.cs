@@ -368,7 +368,16 @@ namespace Tools.Tests
                 Assert.StartsWith("Rapport_Selection_Multiple", Rapports[1]);
                 Assert.Contains("NumberOfTransactions : 5", Rapports[1]);
 
+                // Grille défilée de côté (flèche droite jusqu'à la dernière colonne), puis Ouvrir
+                // annulé : l'éditeur vide se dessine encore.
+                DataGridView Donneurs = T.Dgv_Donneurs_Odres;
+                foreach (DataGridViewColumn Colonne in Donneurs.Columns.Cast<DataGridViewColumn>().Where(C => C.Visible).OrderBy(C => C.DisplayIndex))
+                {
+                    Donneurs.CurrentCell = Donneurs.Rows[0].Cells[Colonne.Index];
+                    Interface.Attendre();
+                }
                 T.Selectionner_Fichier();
+                Donneurs.DrawToBitmap(new System.Drawing.Bitmap(100, 100), new System.Drawing.Rectangle(0, 0, 100, 100));
                 Assert.Equal(0, T.Dgv_Donneurs_Odres.RowCount);
                 Assert.False(Interface.Champ<Button>(T, "B_Rapport_Specifique").Visible);
                 Interface.Appeler(Mdi, "B_Rapport_Click", Mdi, EventArgs.Empty);
