@@ -246,8 +246,9 @@ namespace Tools
 
         private void Vider_Fenetre()
         {
-            Dgv_Donneurs_Odres.DataSource = null;
-            Dgv_Beneficiaires.DataSource = null;
+            // Sous Mono, une grille défilée de côté puis vidée ne se peint plus (Divers.Vider_Grille).
+            Divers.Vider_Grille(Dgv_Beneficiaires);
+            Divers.Vider_Grille(Dgv_Donneurs_Odres);
             Dgv_Donnees_Controle.DataSource = null;
             Xd_Fichier = null;
             Lst_Donneurs_Ordres = new List<Donneurs_Ordres_Lorralor_Etranger>();
@@ -302,7 +303,7 @@ namespace Tools
             XElement Racine = new XElement(NameSp + "Fichier");
             XElement Lot = null;
             XElement Paiement = null;
-            foreach (string Ligne in File.ReadAllLines(Nom_Fichier, Encoding.Default))
+            foreach (string Ligne in File.ReadAllLines(Nom_Fichier, Encoding.GetEncoding(1252)))
             {
                 string Type = Ligne.StartsWith("1") && Ligne.Length > 3 ? Ligne.Substring(1, 2) : (Ligne.Length > 0 ? Ligne.Substring(0, 1) : "");
                 if (!Enregistrements.ContainsKey(Type))
@@ -346,14 +347,15 @@ namespace Tools
         }
 
         /// <summary>
-        /// Ecrit les lots donnés, chaque paiement avec son 01 puis ses enregistrements facultatifs.
+        /// Ecrit les lots donnés, chaque paiement avec son 01 puis ses enregistrements facultatifs,
+        /// une ligne par enregistrement finie par CR LF, en Windows-1252 sans marque, comme lue.
         /// </summary>
         private void Ecrire_Fichier(string Nom_Fichier, IEnumerable<XElement> Lots)
         {
-            StreamWriter Sw = new StreamWriter(Nom_Fichier, false, Encoding.Default);
+            StringBuilder Texte = new StringBuilder();
             foreach (XElement Lot in Lots)
             {
-                Sw.WriteLine(Enregistrements["0"].Ecrire(Lot.Element(NameSp + "Enregistrement_0"), NameSp));
+                Texte.Append(Enregistrements["0"].Ecrire(Lot.Element(NameSp + "Enregistrement_0"), NameSp) + "\r\n");
                 foreach (XElement Paiement in Lot.Elements(NameSp + "Paiement"))
                 {
                     foreach (string Type in new[] { "01" }.Concat(Types_Facultatifs))
@@ -361,13 +363,13 @@ namespace Tools
                         XElement Enregistrement = Paiement.Element(NameSp + ("Enregistrement_" + Type));
                         if (Enregistrement != null)
                         {
-                            Sw.WriteLine(Enregistrements[Type].Ecrire(Enregistrement, NameSp));
+                            Texte.Append(Enregistrements[Type].Ecrire(Enregistrement, NameSp) + "\r\n");
                         }
                     }
                 }
-                Sw.WriteLine(Enregistrements["9"].Ecrire(Lot.Element(NameSp + "Enregistrement_9"), NameSp));
+                Texte.Append(Enregistrements["9"].Ecrire(Lot.Element(NameSp + "Enregistrement_9"), NameSp) + "\r\n");
             }
-            Sw.Close();
+            File.WriteAllBytes(Nom_Fichier, Encoding.GetEncoding(1252).GetBytes(Texte.ToString()));
         }
 
         /// <summary>
@@ -453,16 +455,16 @@ namespace Tools
         {
             Dgv_Beneficiaires.DataSource = null;
             Dgv_Donnees_Controle.DataSource = null;
-            l_Val_Nbr_Beneficiaires.Text = "";
             Donneurs_Ordres_Lorralor_Etranger Donneur = Donneur_Courant();
             if (Donneur != null)
             {
                 Dgv_Beneficiaires.DataSource = new BindingSource { DataSource = Lire_Beneficiaires(Lot_Donneur(Donneur), Donneur) };
-                l_Val_Nbr_Beneficiaires.Text = Dgv_Beneficiaires.RowCount.ToString();
                 Afficher_Donnees_Controle();
                 Libelle_Header_Beneficiaire();
                 Libelle_Header_Donnees_Controle();
             }
+            // Sans donneur d'ordres, 0 bénéficiaire, comme pour un donneur sans paiement.
+            l_Val_Nbr_Beneficiaires.Text = Dgv_Beneficiaires.RowCount.ToString();
             Effacer_Beneficiaire.Enabled = Dgv_Beneficiaires.RowCount > 0;
             B_Rechercher_Dans_Beneficaires.Enabled = Dgv_Beneficiaires.RowCount > 0;
 
@@ -898,8 +900,35 @@ namespace Tools
         }
 
         /// <summary>
-        /// Les données de contrôle du lot suivent chaque changement de montant; un IBAN accepté est
-        /// gardé sans blancs et en majuscules, comme dans son enregistrement.
+        /// Sous Mono, un texte que la grille ne peut convertir (12a,5, 31/02/2026, 1.000,00) est donné
+        /// au contrôle de la colonne; accepté, la cellule prend la valeur écrite dans l'enregistrement.
+        /// </summary>
+        private void Dgv_Beneficiaires_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            if (Divers.Controler_Texte_Saisi(sender, e, Dgv_Beneficiaires_CellValidating))
+            {
+                Reprendre_Valeur(e.RowIndex, Dgv_Beneficiaires.Columns[e.ColumnIndex].Name);
+            }
+        }
+
+        /// <summary>
+        /// La cellule prend la valeur que tient l'enregistrement du paiement (un montant en cents).
+        /// </summary>
+        private void Reprendre_Valeur(int Ligne, string Nom_Colonne)
+        {
+            DataGridViewCell Cellule = Dgv_Beneficiaires[Nom_Colonne, Ligne];
+            Enregistrement_Lorralor Enregistrement = Enregistrements[Nom_Colonne.Substring(Nom_Colonne.Length - 2)];
+            object Valeur = Convert.ChangeType(Enregistrement.Valeur(Enregistrement_Colonne(Ligne, Nom_Colonne), NameSp, Nom_Colonne), Cellule.ValueType);
+            if (!Valeur.Equals(Cellule.Value))
+            {
+                Cellule.Value = Valeur;
+            }
+        }
+
+        /// <summary>
+        /// Les données de contrôle du lot suivent chaque changement de montant, le montant gardé
+        /// étant celui de l'enregistrement (100,005 y est 100,00); un IBAN accepté est gardé sans
+        /// blancs et en majuscules, comme dans son enregistrement.
         /// </summary>
         private void Dgv_Beneficiaires_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -910,6 +939,7 @@ namespace Tools
             string Nom_Colonne = Dgv_Beneficiaires.Columns[e.ColumnIndex].Name;
             if (Nom_Colonne == "Montant_A_Payer_Type01")
             {
+                Reprendre_Valeur(e.RowIndex, Nom_Colonne);
                 Calculer_Donnees_Controle();
             }
             if (Nom_Colonne == "Num_Compte_Beneficiaire_Type06")
@@ -1112,6 +1142,7 @@ namespace Tools
             this.Dgv_Beneficiaires = Grille(this.Gb_Beneficiaires, "Dgv_Beneficiaires", 186, this.Selection_Benef);
             this.Dgv_Beneficiaires.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.Edition_Beneficaire);
             this.Dgv_Beneficiaires.CellValidating += new DataGridViewCellValidatingEventHandler(this.Dgv_Beneficiaires_CellValidating);
+            this.Dgv_Beneficiaires.DataError += new DataGridViewDataErrorEventHandler(this.Dgv_Beneficiaires_DataError);
             this.Dgv_Beneficiaires.CellValueChanged += new DataGridViewCellEventHandler(this.Dgv_Beneficiaires_CellValueChanged);
             this.B_Rechercher_Dans_Beneficaires = Bouton(this.Gb_Beneficiaires, Properties.Resources.Pb_retrieve, 922, 15, this.B_Rechercher_Dans_Beneficaires_Click, false);
             this.Effacer_Beneficiaire = Bouton(this.Gb_Beneficiaires, Properties.Resources.Pb_Effacer, 922, 175, this.Effacer_Paiement_Click, false);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -101,6 +100,16 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Assert.Equal(Fichier, Frm.Fichier_Lorralor);
                 Assert.Equal(2, Frm.Dgv_Donneurs_Odres.RowCount);
+
+                // Mode ASP, le choix de fichier fermé sans fichier: rien n'est chargé, sans message.
+                Variables_Globales.Mode_Asp = true;
+                Variables_Globales.Drive_Unc = @"\\client\c$\";
+                Variables_Globales.Lecteur = "c";
+                Variables_Globales.Repertoire_Asp = Variables_Globales.Save_Directory_Asp = "";
+                Frm.Selectionner_Fichier();
+                Assert.Equal("", Frm.Fichier_Lorralor);
+                Assert.Equal(0, Frm.Dgv_Donneurs_Odres.RowCount);
+                Assert.Empty(Interface.Messages);
             });
         }
 
@@ -122,20 +131,21 @@ namespace Tools.Tests
                 Saisir(Dgv, 0, "Nom_Beneficaire_Type06", new string('X', 36));
                 Assert.Contains(Interface.Messages, M => M.Contains(new Message().GetMessage("FR", "MSG_LNG_KO") + "35"));
                 Assert.Equal("DUPONT SA", Paiements(Frm)[0].Nom_Beneficaire_Type06);
-                // Mono lit la date tapée avant CellValidating et n'y passe pas une date
-                // impossible; le contrôle reçoit donc le texte tapé, comme sous Windows.
-                Dgv.CurrentCell = Dgv["Date_Execution_Type01", 0];
-                Dgv.BeginEdit(true);
-                DataGridViewCellValidatingEventArgs Saisie = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
-                    BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new object[] { Dgv.CurrentCell.ColumnIndex, 0, "31/02/2026" }, null);
-                Interface.Appeler(Frm, "Dgv_Beneficiaires_CellValidating", Dgv, Saisie);
-                Assert.True(Saisie.Cancel);
+                // Un texte que la grille ne peut convertir reçoit le message du contrôle et la
+                // cellule reprend sa valeur; celui que le contrôle accepte est gardé.
+                Saisir(Dgv, 0, "Date_Execution_Type01", "31/02/2026");
                 Assert.True(Message_Vu("DT_KO"));
-                Dgv.CancelEdit();
-                Dgv.EndEdit();
-
-                Saisir(Dgv, 0, "Montant_A_Payer_Type01", "1000,00");
+                Assert.Equal(new DateTime(2026, 9, 15), Dgv["Date_Execution_Type01", 0].Value);
+                Saisir(Dgv, 0, "Montant_A_Payer_Type01", "12a,5");
+                Assert.True(Message_Vu("MSG_MT_KO"));
+                Assert.Equal("1.250,00", Dgv["Montant_A_Payer_Type01", 0].FormattedValue);
+                Saisir(Dgv, 0, "Montant_A_Payer_Type01", "1.000,00");
+                Assert.Equal("1.000,00", Dgv["Montant_A_Payer_Type01", 0].FormattedValue);
                 Assert.Equal(2340.49m, Controle(Frm).Montant_Total);
+                // Trois décimales: le montant gardé est celui de l'enregistrement, en cents.
+                Saisir(Dgv, 1, "Montant_A_Payer_Type01", "100,005");
+                Assert.Equal("100,00", Dgv["Montant_A_Payer_Type01", 1].FormattedValue);
+                Assert.Equal(2099.99m, Controle(Frm).Montant_Total);
 
                 // Le paiement 2 n'a pas d'enregistrement 04: sa banque ne se modifie pas.
                 Dgv.CurrentCell = Dgv["Identification_Banque_Type04", 1];
@@ -145,7 +155,7 @@ namespace Tools.Tests
                 Frm.Sauver_Fichier(Frm.Fichier_Lorralor, "Enregistrer");
                 string[] Lignes = File.ReadAllLines(Frm.Fichier_Lorralor);
                 Assert.Contains(Lignes, L => L.StartsWith("1060002I" + "NL91ABNA0417164300"));
-                Assert.Contains(Lignes, L => L.StartsWith("9000003000000000234049"));
+                Assert.Contains(Lignes, L => L.StartsWith("9000003000000000209999"));
             });
         }
 
@@ -174,6 +184,14 @@ namespace Tools.Tests
                 Assert.Equal(1, Frm.Dgv_Donneurs_Odres.RowCount);
                 Assert.Equal(new[] { "LOYER-09", "LOYER-10" }, Paiements(Frm).Select(B => B.Reference_Type01));
                 Assert.Equal(2, Controle(Frm).Nbr_Ordre_Paiement);
+
+                // Sans donneur d'ordres, aucun bénéficiaire: compte à 0, boutons éteints.
+                Interface.Appeler(Frm, "B_Sel_All_Donneurs_Ordres_Click", null, EventArgs.Empty);
+                Interface.Appeler(Mdi, "B_Effacer_Donneurs_Ordres_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Frm.Dgv_Donneurs_Odres.RowCount);
+                Assert.Equal("0", Interface.Champ<Label>(Frm, "l_Val_Nbr_Beneficiaires").Text);
+                Assert.False(Interface.Champ<Button>(Frm, "Effacer_Beneficiaire").Enabled);
+                Interface.Appeler(Mdi, "B_Effacer_Beneficiaires_Click", null, EventArgs.Empty);
             });
         }
 
@@ -183,20 +201,26 @@ namespace Tools.Tests
             Interface.Executer(() =>
             {
                 Frm_Lorralor_Etranger Frm = Demarrer();
+                // Rien de choisi: le fichier exporté est vide, sans marque.
+                string Vide = Path.Combine(Environment.CurrentDirectory, "FOPAI_0826_VIDE.DAT");
+                Interface.Fichier_Dialogue = Vide;
+                Frm.Exporter_Donneur_Ordres();
+                Assert.Empty(File.ReadAllBytes(Vide));
+
                 string Export = Path.Combine(Environment.CurrentDirectory, "FOPAI_0826_EXPORT.DAT");
                 Frm.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
                 Interface.Fichier_Dialogue = Export;
                 Frm.Exporter_Donneur_Ordres();
                 Assert.True(Message_Vu("EXPORT_OK"));
-                Assert.Equal(File.ReadAllLines(Chemin_Echantillon()).Take(14), File.ReadAllLines(Export));
+                Assert.Equal(File.ReadAllBytes(Chemin_Echantillon()).Take(14 * 130), File.ReadAllBytes(Export));
                 Assert.Equal(1, Frm.Dgv_Donneurs_Odres.RowCount);
                 Assert.Equal("LOYER-09", Paiements(Frm)[0].Reference_Type01);
             });
         }
 
         /// <summary>
-        /// Un fichier ouvert et enregistré sans changement revient identique, les paiements sans
-        /// enregistrements facultatifs compris.
+        /// Un fichier ouvert et enregistré sans changement revient identique octet par octet (CR LF,
+        /// un nom accentué en Windows-1252), les paiements sans enregistrements facultatifs compris.
         /// </summary>
         [Fact]
         public void Enregistrer_Enregistrer_Sous_Et_Quitter_Par_Le_Mdi()
@@ -208,13 +232,13 @@ namespace Tools.Tests
                 Interface.Appeler(Mdi, "SaveFile", null, EventArgs.Empty);
                 Assert.True(Message_Vu("FICHIER_SAUVE"));
                 Assert.Matches(@"^FOPAI_0826_TEST#\d{8}-\d{6}\.dat$", Frm.Fichier_Lorralor);
-                Assert.Equal(File.ReadAllLines(Chemin_Echantillon()), File.ReadAllLines(Frm.Fichier_Lorralor));
+                Assert.Equal(File.ReadAllBytes(Chemin_Echantillon()), File.ReadAllBytes(Frm.Fichier_Lorralor));
 
                 string Copie = Path.Combine(Environment.CurrentDirectory, "copie.dat");
                 Interface.Fichier_Dialogue = Copie;
                 Interface.Appeler(Mdi, "SaveAsToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(Copie, Frm.Fichier_Lorralor);
-                Assert.Equal(File.ReadAllLines(Chemin_Echantillon()), File.ReadAllLines(Copie));
+                Assert.Equal(File.ReadAllBytes(Chemin_Echantillon()), File.ReadAllBytes(Copie));
 
                 Interface.Messages.Clear();
                 Interface.Reponses.Enqueue(DialogResult.Cancel);
