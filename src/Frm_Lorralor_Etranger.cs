@@ -247,8 +247,8 @@ namespace Tools
         private void Vider_Fenetre()
         {
             // Sous Mono, une grille défilée de côté puis vidée ne se peint plus (Divers.Vider_Grille).
-            Divers.Vider_Grille(Dgv_Beneficiaires);
             Divers.Vider_Grille(Dgv_Donneurs_Odres);
+            Divers.Vider_Grille(Dgv_Beneficiaires);
             Dgv_Donnees_Controle.DataSource = null;
             Xd_Fichier = null;
             Lst_Donneurs_Ordres = new List<Donneurs_Ordres_Lorralor_Etranger>();
