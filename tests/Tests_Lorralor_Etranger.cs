@@ -87,6 +87,19 @@ namespace Tools.Tests
                 Assert.Equal("", Paiements(Frm)[1].Communication_Type07);
                 Assert.Equal(new DateTime(2026, 9, 13), ((List<Donneurs_Ordres_Lorralor_Etranger>)((BindingSource)Frm.Dgv_Donneurs_Odres.DataSource).DataSource)[0].Date_Creation);
 
+                // Chaque grille défilée de côté puis Ouvrir annulé: l'éditeur vide se peint encore.
+                Action<DataGridView> Defiler_Et_Annuler = Dgv =>
+                {
+                    Dgv.CurrentCell = Dgv[Dgv.Columns.Cast<DataGridViewColumn>().Last(C => C.Visible).Index, 0];
+                    Interface.Attendre();
+                    Interface.Appeler(Mdi, "OpenFile", null, EventArgs.Empty);
+                    Frm.Refresh();
+                    Assert.False(Frm.IsDisposed);
+                    Assert.Equal(0, Frm.Dgv_Donneurs_Odres.RowCount);
+                    Assert.Equal(0, Frm.Dgv_Beneficiaires.RowCount);
+                };
+                Defiler_Et_Annuler(Frm.Dgv_Beneficiaires);
+
                 // Fichier > Ouvrir, une copie choisie dans le dialogue, puis l'échantillon déposé.
                 string Fichier = Path.Combine(Environment.CurrentDirectory, Echantillon);
                 string Copie = Path.Combine(Environment.CurrentDirectory, "FOPAI_0826_COPIE.DAT");
@@ -100,6 +113,8 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Assert.Equal(Fichier, Frm.Fichier_Lorralor);
                 Assert.Equal(2, Frm.Dgv_Donneurs_Odres.RowCount);
+
+                Defiler_Et_Annuler(Frm.Dgv_Donneurs_Odres);
 
                 // Mode ASP, le choix de fichier fermé sans fichier: rien n'est chargé, sans message.
                 Variables_Globales.Mode_Asp = true;
