@@ -152,8 +152,8 @@ namespace Tools
 
         private void Vider()
         {
-            Dgv_Donneurs_Odres.DataSource = null;
-            Dgv_Beneficiaires.DataSource = null;
+            Divers.Vider_Grille(Dgv_Donneurs_Odres);
+            Divers.Vider_Grille(Dgv_Beneficiaires);
             Dgv_Donnees_Controle.DataSource = null;
             Xd_Fichier_Xml = new XDocument();
             Fichier_Lorralor = "";
@@ -205,7 +205,7 @@ namespace Tools
             XElement Racine = new XElement(NameSp + "Lorralor");
             XElement Donneur = null;
             XElement Beneficiaire = null;
-            foreach (string Ligne in File.ReadAllLines(Nom_Fichier, Encoding.Default))
+            foreach (string Ligne in File.ReadAllLines(Nom_Fichier, Encoding.GetEncoding(1252)))
             {
                 switch (Ligne.Substring(0, 1))
                 {
@@ -256,7 +256,7 @@ namespace Tools
                 }
                 Texte.Append(Donnees_Controles_Lorralor.Enregistrement_9.Ecrire(Donneur.Element(NameSp + "Enreg_9"), NameSp) + "\r\n");
             }
-            File.WriteAllBytes(Nom_Fichier, Encoding.Default.GetBytes(Texte.ToString()));
+            File.WriteAllBytes(Nom_Fichier, Encoding.GetEncoding(1252).GetBytes(Texte.ToString()));
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace Tools
             Enregistrement_Lorralor E1 = Beneficiaires_Lorralor.Enregistrement_1;
             Enregistrement_Lorralor E2 = Beneficiaires_Lorralor.Enregistrement_2;
             int No_Sequence = 0;
-            foreach (string Ligne in File.ReadAllLines(Fichier_Csv, Encoding.Default))
+            foreach (string Ligne in File.ReadAllLines(Fichier_Csv, Encoding.GetEncoding(1252)))
             {
                 string[] Donnees = Ligne.Split('\t', ';').Select(D => D.Trim()).ToArray();
                 if (No_Sequence == 0)
@@ -371,10 +371,15 @@ namespace Tools
         /// </summary>
         private void Charger_Beneficiaires()
         {
-            Dgv_Beneficiaires.DataSource = null;
+            Divers.Vider_Grille(Dgv_Beneficiaires);
             Dgv_Donnees_Controle.DataSource = null;
             if (Dgv_Donneurs_Odres.CurrentRow == null)
             {
+                // No payer: as for a payer without beneficiaries.
+                l_Val_Nbr_Beneficiaires.Text = "0";
+                Effacer_Beneficiaire.Enabled = false;
+                B_Rechercher_Dans_Beneficaires.Enabled = false;
+                B_Rechercher_Dans_Tous_Beneficaires.Enabled = false;
                 return;
             }
             BindingSource Source_Beneficiaires = new BindingSource();
@@ -615,6 +620,11 @@ namespace Tools
                         break;
                     case Type_Zone_Lorralor.Montant:
                         Valeur = decimal.Parse(Texte, NumberStyles.Currency);
+                        // A point only as the cell shows it ("1.600,25 €"): 1600.25 is not 160025.
+                        if (Texte.Contains(".") && !((decimal)Valeur).ToString("c").StartsWith(Texte))
+                        {
+                            throw new FormatException(Texte);
+                        }
                         break;
                     case Type_Zone_Lorralor.Date:
                         Valeur = DateTime.Parse(Texte);
@@ -650,6 +660,7 @@ namespace Tools
         /// <summary>
         /// The grid turns the text of a validated cell back into its value: an account without
         /// its dashes, an amount with its currency symbol.
+        /// Sous Mono, jamais levé : Controler_Texte_Saisi l'appelle pour un texte accepté.
         /// </summary>
         private void Dgv_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
         {
@@ -666,6 +677,22 @@ namespace Tools
             }
         }
 
+        /// <summary>
+        /// Sous Mono, un texte que la grille ne peut convertir est donné au contrôle de la colonne ;
+        /// accepté (un compte avec ses tirets, un montant avec son symbole), il est converti par
+        /// Dgv_CellParsing et mis dans la cellule.
+        /// </summary>
+        private void Controler_Texte_Saisi(object sender, DataGridViewDataErrorEventArgs e, DataGridViewCellValidatingEventHandler Controle)
+        {
+            DataGridView Dgv = (DataGridView)sender;
+            DataGridViewCellParsingEventArgs Saisie = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, Dgv.EditingControl == null ? null : Dgv.EditingControl.Text, null, null);
+            if (Divers.Controler_Texte_Saisi(sender, e, Controle))
+            {
+                Dgv_CellParsing(sender, Saisie);
+                Dgv[e.ColumnIndex, e.RowIndex].Value = Saisie.Value;
+            }
+        }
+
         private static bool Est_Selectionne(DataGridViewRow Ligne, string Colonne)
         {
             return Convert.ToBoolean(Ligne.Cells[Colonne].Value);
@@ -679,7 +706,7 @@ namespace Tools
         public void Effacer_Beneficiaires_Selectionnes()
         {
             DialogResult result = MessageBox.Show(Msg.GetMessage(Langue, "MSG_EFFACER_BENEFICIAIRES"), Msg.GetMessage(Langue, "SUPPRESSION"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-            if (result != DialogResult.OK)
+            if (result != DialogResult.OK || Dgv_Donneurs_Odres.CurrentRow == null)
             {
                 return;
             }
@@ -959,6 +986,7 @@ namespace Tools
             this.Dgv_Donneurs_Odres = Grille(this.Gb_Donneurs_Ordres, 19, 129, this.Selection);
             this.Dgv_Donneurs_Odres.Name = "Dgv_Donneurs_Odres";
             this.Dgv_Donneurs_Odres.CellValidating += new DataGridViewCellValidatingEventHandler(this.Dgv_Donneurs_Odres_CellValidating);
+            this.Dgv_Donneurs_Odres.DataError += (s, e) => Controler_Texte_Saisi(s, e, Dgv_Donneurs_Odres_CellValidating);
             this.Dgv_Donneurs_Odres.SelectionChanged += new EventHandler(this.Dgv_Donneurs_Odres_SelectionChanged);
             this.B_Rechercher_Dans_Donneurs_Ordres = Bouton(this.Gb_Donneurs_Ordres, Properties.Resources.Pb_retrieve, 921, 19, this.B_Rechercher_Dans_Donneurs_Ordres_Click, false);
             this.B_Transferer = Bouton(this.Gb_Donneurs_Ordres, Properties.Resources.transfert1_16_16, 921, 54, this.B_Transferer_Click, false);
@@ -973,6 +1001,7 @@ namespace Tools
             this.Dgv_Beneficiaires = Grille(this.Gb_Beneficiaires, 15, 186, this.Selection_Benef);
             this.Dgv_Beneficiaires.Name = "Dgv_Beneficiaires";
             this.Dgv_Beneficiaires.CellValidating += new DataGridViewCellValidatingEventHandler(this.Dgv_Beneficiaires_CellValidating);
+            this.Dgv_Beneficiaires.DataError += (s, e) => Controler_Texte_Saisi(s, e, Dgv_Beneficiaires_CellValidating);
             this.B_Rechercher_Dans_Beneficaires = Bouton(this.Gb_Beneficiaires, Properties.Resources.Pb_retrieve, 922, 15, this.B_Rechercher_Dans_Beneficaires_Click, false);
             this.Effacer_Beneficiaire = Bouton(this.Gb_Beneficiaires, Properties.Resources.Pb_Effacer, 922, 175, this.Effacer_Paiement_Click, false);
             this.B_Sel_All_Beneficiaires = Bouton(this.Gb_Beneficiaires, Properties.Resources._checked, 12, 207, this.B_Sel_All_Beneficiaires_Click);

@@ -95,12 +95,36 @@ namespace Tools.Tests
                 Assert.Equal(350.50m, Controle(Frm).Montant_Total);
                 Assert.Equal(4, Controle(Frm).Nbr_Enreg_1_Et_2);
 
+                // Grids scrolled sideways, then Fichier > Ouvrir cancelled: the editor is left
+                // empty and still paints.
+                foreach (DataGridView Dgv in new[] { Frm.Dgv_Donneurs_Odres, Frm.Dgv_Beneficiaires })
+                {
+                    Dgv.CurrentCell = Dgv.Rows[0].Cells[Dgv.Columns.Cast<DataGridViewColumn>().Last(C => C.Visible).Index];
+                    Interface.Attendre();
+                }
+                Menu(Mdi, "OpenFile");
+                Assert.Equal("", Frm.Fichier_Lorralor);
+                foreach (DataGridView Dgv in new[] { Frm.Dgv_Donneurs_Odres, Frm.Dgv_Beneficiaires })
+                {
+                    Dgv.DrawToBitmap(new System.Drawing.Bitmap(Dgv.Width, Dgv.Height), Dgv.ClientRectangle);
+                }
+
                 // Fichier > Ouvrir, the sample chosen in the dialog.
                 string Choisi = Path.Combine(Dossier, "FOPAI_0823_TEST.TXT");
                 Interface.Fichier_Dialogue = Choisi;
                 Menu(Mdi, "OpenFile");
                 Assert.Equal(Choisi, Frm.Fichier_Lorralor);
                 Assert.Equal(2, Frm.Dgv_Donneurs_Odres.RowCount);
+
+                // ASP mode, the file browser closed without a choice: nothing loaded, no message.
+                // Closing it checks the drive's share.
+                Directory.CreateDirectory("/client/c$");
+                Variables_Globales.Mode_Asp = true;
+                Variables_Globales.Lecteur = "c";
+                Variables_Globales.Repertoire_Asp = "";
+                Menu(Mdi, "OpenFile");
+                Assert.Equal("", Frm.Fichier_Lorralor);
+                Assert.Empty(Interface.Messages);
             });
         }
 
@@ -111,9 +135,11 @@ namespace Tools.Tests
             {
                 Frm_Lorralor Frm = Demarrer(Exemple, out Mdi_Application_Tools Mdi, out string Dossier);
                 long Total_Comptes = Controle(Frm).Total_Num_Compte;
-                Saisir(Frm.Dgv_Beneficiaires, 0, "Montant", "1300,50");
-                Saisir(Frm.Dgv_Beneficiaires, 1, "No_Compte_Beneficiaire", "630222333557");
+                // Typed as the cells show them, which Mono's grid cannot turn into their values.
+                Saisir(Frm.Dgv_Beneficiaires, 0, "Montant", "1.300,50 €");
+                Saisir(Frm.Dgv_Beneficiaires, 1, "No_Compte_Beneficiaire", "630-2223335-57");
                 Assert.Empty(Interface.Messages);
+                Assert.Equal(1300.50m, Liste<Beneficiaires_Lorralor>(Frm.Dgv_Beneficiaires)[0].Montant);
                 Assert.Equal(2649.50m, Controle(Frm).Montant_Total);
                 Assert.Equal(Total_Comptes + 101, Controle(Frm).Total_Num_Compte);
                 Assert.Equal(630222333557, Liste<Beneficiaires_Lorralor>(Frm.Dgv_Beneficiaires)[1].No_Compte_Beneficiaire);
@@ -130,6 +156,10 @@ namespace Tools.Tests
         [InlineData("Dgv_Donneurs_Odres", "No_Code_Institution_Financiere", "1000", "N° Institution financiere invalide")]
         [InlineData("Dgv_Beneficiaires", "Nom_Beneficiaire", "UN NOM BIEN TROP LONG POUR LA ZONE", "Longueur maximale dépassée | Cette zone ne peut dépasser la longueur de 26")]
         [InlineData("Dgv_Beneficiaires", "Montant", "-5", "Donnée invalide | Le montant introduit n'est pas correct")]
+        [InlineData("Dgv_Beneficiaires", "Montant", "abc", "Donnée invalide | Le montant introduit n'est pas correct")]
+        [InlineData("Dgv_Beneficiaires", "Montant", "1600.25", "Donnée invalide | Le montant introduit n'est pas correct")]
+        [InlineData("Dgv_Beneficiaires", "No_Compte_Beneficiaire", "abc", "Ce n° de compte n'est pas valide")]
+        [InlineData("Dgv_Donneurs_Odres", "Date_Execution", "31/02/2024", "Date Incorrecte | La date d'exécution n'est pas")]
         public void Modifier_Refuse_Une_Valeur_Qui_Ne_Passe_Pas_Son_Controle(string Grille, string Colonne, string Texte, string Message)
         {
             Interface.Executer(() =>
@@ -186,6 +216,18 @@ namespace Tools.Tests
                 Assert.Equal("BETA NV", Liste<Donneurs_Ordres_Lorralor>(Frm.Dgv_Donneurs_Odres).Single().Nom_Donneur_Ordre);
                 Assert.Equal(2, Frm.Dgv_Beneficiaires.RowCount);
                 Assert.Equal("Suppression | Voulez-vous effacer les donneurs ordres sélectionnés?", Interface.Messages.Last());
+
+                // The last payer deleted, its beneficiaries scrolled sideways: none is left, the grid
+                // still paints and the delete does nothing.
+                DataGridView Benef = Frm.Dgv_Beneficiaires;
+                Benef.CurrentCell = Benef.Rows[0].Cells[Benef.Columns.Cast<DataGridViewColumn>().Last(C => C.Visible).Index];
+                Interface.Attendre();
+                Frm.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
+                Menu(Mdi, "B_Effacer_Donneurs_Ordres_Click");
+                Benef.DrawToBitmap(new System.Drawing.Bitmap(Benef.Width, Benef.Height), Benef.ClientRectangle);
+                Assert.Equal("0", Interface.Champ<Label>(Frm, "l_Val_Nbr_Beneficiaires").Text);
+                Assert.All(new[] { "Effacer_Beneficiaire", "B_Rechercher_Dans_Beneficaires", "B_Rechercher_Dans_Tous_Beneficaires" }, B => Assert.False(Interface.Champ<Button>(Frm, B).Enabled));
+                Menu(Mdi, "B_Effacer_Beneficiaires_Click");
             });
         }
 
