@@ -373,25 +373,24 @@ namespace Tools
         {
             Divers.Vider_Grille(Dgv_Beneficiaires);
             Dgv_Donnees_Controle.DataSource = null;
-            if (Dgv_Donneurs_Odres.CurrentRow == null)
+            if (Dgv_Donneurs_Odres.CurrentRow != null)
             {
-                // No payer: as for a payer without beneficiaries.
-                l_Val_Nbr_Beneficiaires.Text = "0";
-                Effacer_Beneficiaire.Enabled = false;
-                B_Rechercher_Dans_Beneficaires.Enabled = false;
-                B_Rechercher_Dans_Tous_Beneficaires.Enabled = false;
-                return;
+                BindingSource Source_Beneficiaires = new BindingSource();
+                Divers Objet = new Divers();
+                Source_Beneficiaires.DataSource = Objet.Lire_Beneficiaires_Lorralor(Xd_Fichier_Xml, NameSp,
+                    (int)Dgv_Donneurs_Odres.CurrentRow.Cells["Id_Donneur_Ordres"].Value, Dgv_Donneurs_Odres.CurrentRow.Index, Langue);
+                Dgv_Beneficiaires.DataSource = Source_Beneficiaires;
             }
-            BindingSource Source_Beneficiaires = new BindingSource();
-            Divers Objet = new Divers();
-            Source_Beneficiaires.DataSource = Objet.Lire_Beneficiaires_Lorralor(Xd_Fichier_Xml, NameSp,
-                (int)Dgv_Donneurs_Odres.CurrentRow.Cells["Id_Donneur_Ordres"].Value, Dgv_Donneurs_Odres.CurrentRow.Index, Langue);
-            Dgv_Beneficiaires.DataSource = Source_Beneficiaires;
+            // No payer: as for a payer without beneficiaries.
             l_Val_Nbr_Beneficiaires.Text = Dgv_Beneficiaires.RowCount.ToString();
 
             Effacer_Beneficiaire.Enabled = Dgv_Beneficiaires.RowCount > 0;
             B_Rechercher_Dans_Beneficaires.Enabled = Dgv_Beneficiaires.RowCount > 0;
             B_Rechercher_Dans_Tous_Beneficaires.Enabled = Dgv_Beneficiaires.RowCount > 0;
+            if (Dgv_Donneurs_Odres.CurrentRow == null)
+            {
+                return;
+            }
 
             // Results of an open beneficiary search refer to the previous payer.
             foreach (Form F in Application.OpenForms)
