@@ -151,6 +151,21 @@ namespace Tools
         }
 
         /// <summary>
+        /// Sous Mono, la flèche droite sur la dernière colonne visible passe sur la colonne cachée
+        /// qui la suit, et la grille n'a plus de ligne courante. La cellule courante recule alors
+        /// d'une colonne visible, et la flèche la ramène sur la dernière, comme sous Windows.
+        /// </summary>
+        public static void Garder_Derniere_Colonne(object sender, KeyEventArgs e)
+        {
+            DataGridView Dgv = (DataGridView)sender;
+            List<DataGridViewColumn> Visibles = Dgv.Columns.Cast<DataGridViewColumn>().Where(C => C.Visible).OrderBy(C => C.DisplayIndex).ToList();
+            if (e.KeyData == Keys.Right && Visibles.Count > 1 && Dgv.CurrentCell != null && Dgv.CurrentCell.OwningColumn == Visibles.Last())
+            {
+                Dgv.CurrentCell = Dgv.CurrentRow.Cells[Visibles[Visibles.Count - 2].Index];
+            }
+        }
+
+        /// <summary>
         /// Copie profonde de la liste, que le rapport peut modifier sans toucher la grille.
         /// </summary>
         public List<Donneurs_Ordres> Cloner_Liste_Donneurs_Ordres(List<Donneurs_Ordres> Liste)

@@ -953,6 +953,8 @@ namespace Tools
             Dgv.Size = new Size(906, Hauteur);
             Dgv.CellBeginEdit += Edition_Cellule;
             Dgv.CellParsing += Dgv_CellParsing;
+            // Sous Mono, la flèche droite ne quitte pas la dernière colonne visible.
+            Dgv.KeyDown += Divers.Garder_Derniere_Colonne;
             Conteneur.Controls.Add(Dgv);
             return Dgv;
         }

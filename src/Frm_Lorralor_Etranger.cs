@@ -1071,6 +1071,8 @@ namespace Tools
                 Colonne_Selection.Width = 35;
                 Dgv.Columns.Add(Colonne_Selection);
             }
+            // Sous Mono, la flèche droite ne quitte pas la dernière colonne visible.
+            Dgv.KeyDown += Divers.Garder_Derniere_Colonne;
             Parent_Grille.Controls.Add(Dgv);
             return Dgv;
         }

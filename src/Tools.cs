@@ -121,6 +121,9 @@ namespace Tools
             InitializeComponent();
             // Sous Mono, un montant que la grille ne peut convertir est donné au contrôle de la colonne.
             Dgv_Beneficiaires.DataError += (s, e) => Divers.Controler_Texte_Saisi(s, e, Dgv_Beneficiaires_CellValidating);
+            // Sous Mono, la flèche droite ne quitte pas la dernière colonne visible.
+            Dgv_Donneurs_Odres.KeyDown += Divers.Garder_Derniere_Colonne;
+            Dgv_Beneficiaires.KeyDown += Divers.Garder_Derniere_Colonne;
 
             CenterToScreen();
         }
@@ -233,7 +236,7 @@ namespace Tools
             cbx.ValueMember = "ID";
             cbx.DisplayMember = "Affichage";
             cbx.DataSource = Cl1;
-            Dgv_Donneurs_Odres.Columns.Add(cbx);
+            Dgv_Donneurs_Odres.Columns.Insert(1, cbx);
             // The column stays hidden until Libelle_Header_Donneurs_Ordres shows it for a loaded
             // file.
             Dgv_Donneurs_Odres.Columns["Col_Priorite"].Visible = false;

@@ -135,6 +135,14 @@ namespace Tools.Tests
             {
                 Frm_Lorralor Frm = Demarrer(Exemple, out Mdi_Application_Tools Mdi, out string Dossier);
                 long Total_Comptes = Controle(Frm).Total_Num_Compte;
+                // Le donneur d'ordres est cliqué sur sa dernière colonne visible, où la flèche
+                // droite le garde.
+                Frm.Dgv_Donneurs_Odres.CurrentCell = Frm.Dgv_Donneurs_Odres.Rows[0].Cells["No_Immatriculation"];
+                for (int i = 0; i < 3; i++)
+                {
+                    Interface.Appeler(Frm.Dgv_Donneurs_Odres, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                }
+                Assert.Equal("No_Immatriculation", Frm.Dgv_Donneurs_Odres.CurrentCell.OwningColumn.Name);
                 // Typed as the cells show them, which Mono's grid cannot turn into their values.
                 Saisir(Frm.Dgv_Beneficiaires, 0, "Montant", "1.300,50 €");
                 Saisir(Frm.Dgv_Beneficiaires, 1, "No_Compte_Beneficiaire", "630-2223335-57");

@@ -122,8 +122,9 @@ namespace Tools.Tests
         {
             Interface.Executer(() =>
             {
-                Preparer("FOPAI_0881_SEPA.xml");
-                Tools T = Editeur(Demarrer("FOPAI_0881_SEPA.xml"));
+                string Dossier = Preparer("FOPAI_0881_SEPA.xml");
+                Mdi_Application_Tools Mdi = Demarrer("FOPAI_0881_SEPA.xml");
+                Tools T = Editeur(Mdi);
                 XNamespace N = T.NameSp;
                 XElement Initiateur = T.Xd_Fichier_Xml.Descendants(N + "InitgPty").Single();
 
@@ -150,6 +151,9 @@ namespace Tools.Tests
                 Assert.Equal("BE43068999999501", Donneur.Element(N + "DbtrAcct").Descendants(N + "IBAN").Single().Value);
                 Assert.Equal("GEBABEBB", Donneur.Element(N + "DbtrAgt").Descendants(N + "BIC").Single().Value);
                 Assert.Equal("2026-12-20", Donneur.Element(N + "ReqdExctnDt").Element(N + "Dt").Value);
+                // La priorité est choisie après un aller-retour par le néerlandais.
+                Interface.Appeler(Mdi, "néerlandaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
+                Interface.Appeler(Mdi, "françaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
                 T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Col_Priorite"];
                 T.Dgv_Donneurs_Odres.BeginEdit(true);
                 ComboBox Priorite = (ComboBox)T.Dgv_Donneurs_Odres.EditingControl;
@@ -161,7 +165,14 @@ namespace Tools.Tests
 
                 // Bénéficiaire : IBAN contrôlé ; un montant tapé avec un point est accepté et les
                 // sommes de contrôle du donneur d'ordres et de l'en-tête suivent.
-                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Iban"];
+                // Le donneur d'ordres est cliqué sur sa dernière colonne visible, où la flèche
+                // droite le garde.
+                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["CtrlSum"];
+                for (int i = 0; i < 3; i++)
+                {
+                    Interface.Appeler(T.Dgv_Donneurs_Odres, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                }
+                Assert.Equal("CtrlSum", T.Dgv_Donneurs_Odres.CurrentCell.OwningColumn.Name);
                 Interface.Messages.Clear();
                 Saisir(T.Dgv_Beneficiaires, 0, "CreditorAccount_Iban", "BE00000000000000");
                 Assert.Single(Interface.Messages);
@@ -173,6 +184,12 @@ namespace Tools.Tests
                 Assert.Equal("112.5", Transaction.Descendants(N + "InstdAmt").Single().Value);
                 Assert.Equal("363", Donneur.Element(N + "CtrlSum").Value);
                 Assert.Equal("413.5", T.Xd_Fichier_Xml.Descendants(N + "GrpHdr").Single().Element(N + "CtrlSum").Value);
+
+                // Enregistrer écrit la priorité et le montant.
+                Interface.Appeler(Mdi, "SaveFile", Mdi, EventArgs.Empty);
+                XDocument Sauve = XDocument.Load(Directory.GetFiles(Dossier, "FOPAI_0881_SEPA#*.xml").Single());
+                Assert.Equal("HIGH", Sauve.Descendants(N + "InstrPrty").First().Value);
+                Assert.Equal("112.5", Sauve.Descendants(N + "InstdAmt").First().Value);
             });
         }
 
