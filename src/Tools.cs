@@ -1413,6 +1413,8 @@ namespace Tools
             if (No_iban.Count == 1)
             {
                 No_iban.ElementAt(0).Element(NameSp + "InstrPrty").SetValue(Priorite);
+                // Changer_Langue et le rapport lisent la priorité dans le donneur d'ordres.
+                Dgv_Donneurs_Odres.CurrentRow.Cells["InstrPrty"].Value = Priorite;
             }
         }
 

@@ -151,9 +151,8 @@ namespace Tools.Tests
                 Assert.Equal("BE43068999999501", Donneur.Element(N + "DbtrAcct").Descendants(N + "IBAN").Single().Value);
                 Assert.Equal("GEBABEBB", Donneur.Element(N + "DbtrAgt").Descendants(N + "BIC").Single().Value);
                 Assert.Equal("2026-12-20", Donneur.Element(N + "ReqdExctnDt").Element(N + "Dt").Value);
-                // La priorité est choisie après un aller-retour par le néerlandais.
+                // La priorité est choisie en néerlandais, et gardée au retour au français.
                 Interface.Appeler(Mdi, "néerlandaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
-                Interface.Appeler(Mdi, "françaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
                 T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Col_Priorite"];
                 T.Dgv_Donneurs_Odres.BeginEdit(true);
                 ComboBox Priorite = (ComboBox)T.Dgv_Donneurs_Odres.EditingControl;
@@ -162,6 +161,8 @@ namespace Tools.Tests
                 Priorite.SelectedValue = "HIGH";
                 T.Dgv_Donneurs_Odres.EndEdit();
                 Assert.Equal("HIGH", Donneur.Descendants(N + "InstrPrty").Single().Value);
+                Interface.Appeler(Mdi, "françaisToolStripMenuItem_Click", Mdi, EventArgs.Empty);
+                Assert.Equal("HIGH", T.Dgv_Donneurs_Odres.Rows[0].Cells["Col_Priorite"].Value);
 
                 // Bénéficiaire : IBAN contrôlé ; un montant tapé avec un point est accepté et les
                 // sommes de contrôle du donneur d'ordres et de l'en-tête suivent.
