@@ -236,6 +236,8 @@ namespace Tools
             cbx.ValueMember = "ID";
             cbx.DisplayMember = "Affichage";
             cbx.DataSource = Cl1;
+            // Index 1, after Selection, where Dgv_Donneurs_Odres_EditingControlShowing expects the
+            // combo, after a language switch too.
             Dgv_Donneurs_Odres.Columns.Insert(1, cbx);
             // The column stays hidden until Libelle_Header_Donneurs_Ordres shows it for a loaded
             // file.
