@@ -121,8 +121,7 @@ namespace Tools
         /// </summary>
         public static void Vider_Grille(DataGridView Dgv)
         {
-            // GetFirstColumn de Mono rend toujours null.
-            DataGridViewColumn Premiere = Dgv.Columns.Cast<DataGridViewColumn>().Where(C => C.Visible).OrderBy(C => C.DisplayIndex).FirstOrDefault();
+            DataGridViewColumn Premiere = Colonnes_Visibles(Dgv).FirstOrDefault();
             if (Dgv.RowCount > 0 && Premiere != null)
             {
                 Dgv.CurrentCell = Dgv.Rows[0].Cells[Premiere.Index];
@@ -158,11 +157,24 @@ namespace Tools
         public static void Garder_Derniere_Colonne(object sender, KeyEventArgs e)
         {
             DataGridView Dgv = (DataGridView)sender;
-            List<DataGridViewColumn> Visibles = Dgv.Columns.Cast<DataGridViewColumn>().Where(C => C.Visible).OrderBy(C => C.DisplayIndex).ToList();
-            if (e.KeyData == Keys.Right && Visibles.Count > 1 && Dgv.CurrentCell != null && Dgv.CurrentCell.OwningColumn == Visibles.Last())
+            if (e.KeyData != Keys.Right || Dgv.CurrentCell == null)
+            {
+                return;
+            }
+            List<DataGridViewColumn> Visibles = Colonnes_Visibles(Dgv);
+            if (Visibles.Count > 1 && Dgv.CurrentCell.OwningColumn == Visibles.Last())
             {
                 Dgv.CurrentCell = Dgv.CurrentRow.Cells[Visibles[Visibles.Count - 2].Index];
             }
+        }
+
+        /// <summary>
+        /// Les colonnes visibles dans l'ordre affiché ; GetFirstColumn et GetLastColumn de Mono
+        /// rendent toujours null.
+        /// </summary>
+        private static List<DataGridViewColumn> Colonnes_Visibles(DataGridView Dgv)
+        {
+            return Dgv.Columns.Cast<DataGridViewColumn>().Where(C => C.Visible).OrderBy(C => C.DisplayIndex).ToList();
         }
 
         /// <summary>

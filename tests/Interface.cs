@@ -149,6 +149,19 @@ namespace Tools.Tests
             }
         }
 
+        /// <summary>
+        /// Clicks a cell of the grid's first row, then presses Right three times, each through the
+        /// grid's own key handling as a key press.
+        /// </summary>
+        public static void Fleche_Droite(DataGridView Dgv, string Colonne)
+        {
+            Dgv.CurrentCell = Dgv.Rows[0].Cells[Colonne];
+            for (int i = 0; i < 3; i++)
+            {
+                Appeler(Dgv, "OnKeyDown", new KeyEventArgs(Keys.Right));
+            }
+        }
+
         /// <summary>Reads a private field of a form.</summary>
         public static T Champ<T>(object Objet, string Nom)
         {

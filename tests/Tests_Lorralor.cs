@@ -137,11 +137,7 @@ namespace Tools.Tests
                 long Total_Comptes = Controle(Frm).Total_Num_Compte;
                 // Le donneur d'ordres est cliqué sur sa dernière colonne visible, où la flèche
                 // droite le garde.
-                Frm.Dgv_Donneurs_Odres.CurrentCell = Frm.Dgv_Donneurs_Odres.Rows[0].Cells["No_Immatriculation"];
-                for (int i = 0; i < 3; i++)
-                {
-                    Interface.Appeler(Frm.Dgv_Donneurs_Odres, "OnKeyDown", new KeyEventArgs(Keys.Right));
-                }
+                Interface.Fleche_Droite(Frm.Dgv_Donneurs_Odres, "No_Immatriculation");
                 Assert.Equal("No_Immatriculation", Frm.Dgv_Donneurs_Odres.CurrentCell.OwningColumn.Name);
                 // Typed as the cells show them, which Mono's grid cannot turn into their values.
                 Saisir(Frm.Dgv_Beneficiaires, 0, "Montant", "1.300,50 €");

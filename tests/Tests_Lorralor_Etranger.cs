@@ -137,11 +137,7 @@ namespace Tools.Tests
                 DataGridView Dgv = Frm.Dgv_Beneficiaires;
                 // Le donneur d'ordres est cliqué sur sa dernière colonne visible, où la flèche
                 // droite le garde.
-                Frm.Dgv_Donneurs_Odres.CurrentCell = Frm.Dgv_Donneurs_Odres.Rows[0].Cells["Code_Globalisation"];
-                for (int i = 0; i < 3; i++)
-                {
-                    Interface.Appeler(Frm.Dgv_Donneurs_Odres, "OnKeyDown", new KeyEventArgs(Keys.Right));
-                }
+                Interface.Fleche_Droite(Frm.Dgv_Donneurs_Odres, "Code_Globalisation");
                 Assert.Equal("Code_Globalisation", Frm.Dgv_Donneurs_Odres.CurrentCell.OwningColumn.Name);
 
                 Saisir(Dgv, 1, "Num_Compte_Beneficiaire_Type06", "FR00BAD");

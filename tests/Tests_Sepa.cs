@@ -168,11 +168,7 @@ namespace Tools.Tests
                 // sommes de contrôle du donneur d'ordres et de l'en-tête suivent.
                 // Le donneur d'ordres est cliqué sur sa dernière colonne visible, où la flèche
                 // droite le garde.
-                T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["CtrlSum"];
-                for (int i = 0; i < 3; i++)
-                {
-                    Interface.Appeler(T.Dgv_Donneurs_Odres, "OnKeyDown", new KeyEventArgs(Keys.Right));
-                }
+                Interface.Fleche_Droite(T.Dgv_Donneurs_Odres, "CtrlSum");
                 Assert.Equal("CtrlSum", T.Dgv_Donneurs_Odres.CurrentCell.OwningColumn.Name);
                 Interface.Messages.Clear();
                 Saisir(T.Dgv_Beneficiaires, 0, "CreditorAccount_Iban", "BE00000000000000");
