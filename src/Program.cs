@@ -21,8 +21,8 @@ namespace Tools
 			{
 				int upperBound = args.GetUpperBound(0);
 				text3 = "";
-				// A key may appear anywhere in an argument, and a later argument with the same key
-				// overrides an earlier one.
+				// A key may appear anywhere in an argument, its value starts right after it, and a
+				// later argument with the same key overrides an earlier one.
 				for (int i = 0; i <= upperBound; i++)
 				{
 					
@@ -30,11 +30,11 @@ namespace Tools
 					if (text4.IndexOf("file=") > -1)
 					{
 						//modification le 14/05/2015 de façon à avoir le chemin complet pour ouverture d'un fichier
-						text2 = text4.Substring(6, text4.Length - 6);
+						text2 = text4.Substring(text4.IndexOf("file=") + 5);
 					}
 					if (text4.IndexOf("language=") > -1)
 					{
-						text = text4.Substring(10, text4.Length - 10);
+						text = text4.Substring(text4.IndexOf("language=") + 9);
 					}
 					// The 12-character prefix is skipped.
 					if (text4.IndexOf("fichier_ini=") > -1)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -46,6 +47,34 @@ namespace Tools.Tests
                 Interface.Messages.Clear();
                 Tests_Sepa.Demarrer("FOPAI_0881_ABSENT.XML");
                 Assert.Equal(" | " + Msg.GetMessage("FR", "FICHIER_N_EXISTE_PAS"), Interface.Messages.Single());
+            });
+        }
+
+        [Fact]
+        public void Demarrer_Par_Main_Lit_Fichier_Et_Langue_Sans_Tiret()
+        {
+            Interface.Executer(() =>
+            {
+                string Dossier = Tests_Sepa.Preparer("FOPAI_0881_SEPA.xml");
+                string Fichier = null, Langue = null;
+                EventHandler Lire = null;
+                Lire = (s, e) =>
+                {
+                    Mdi_Application_Tools Mdi = Application.OpenForms.OfType<Mdi_Application_Tools>().FirstOrDefault(F => F.Visible);
+                    if (Mdi == null)
+                    {
+                        return;
+                    }
+                    Application.Idle -= Lire;
+                    Fichier = Mdi.MdiChildren.OfType<Tools>().Single().Fichier_Xml;
+                    Langue = Mdi.Langue;
+                    Mdi.Close();
+                };
+                Application.Idle += Lire;
+                typeof(Mdi_Application_Tools).Assembly.GetType("Tools.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { new[] { "file=FOPAI_0881_SEPA.XML", "language=NL", "fichier_ini=ABSENT.INI" } });
+                Assert.Equal("NL", Langue);
+                Assert.Equal(Path.Combine(Dossier, "FOPAI_0881_SEPA.XML"), Path.GetFullPath(Fichier));
             });
         }
 
