@@ -81,14 +81,22 @@ namespace Tools
                         LangueToolStripMenuItem.Visible = false;
                         // Worked example: save_directory "\\client\c$\exports" splits on '$' into
                         // "\\client\c" and "\exports". Lecteur becomes "c", Repertoire_Asp becomes
-                        // "c:\exports" and Drive_Unc becomes "\\client\c$\". The value must hold
-                        // text before the first '$'. When it is empty, tab[0] is empty and the
-                        // Substring call throws.
+                        // "c:\exports" and Drive_Unc becomes "\\client\c$\". A local path such as
+                        // "c:\exports" has no '$' and is kept as it is; an empty value leaves the
+                        // drive to be entered in the browser.
                         string[] tab = Variables_Globales.Save_Directory_Asp.Split('$');
                         // When there are several '$', only the last segment is kept as the folder.
                         int i = tab.GetUpperBound(0);
-                        Variables_Globales.Lecteur = tab[0].Substring(tab[0].Length-1,1);
-                        Variables_Globales.Repertoire_Asp = Variables_Globales.Lecteur + ":" + tab[i];
+                        if (i > 0)
+                        {
+                            Variables_Globales.Lecteur = tab[0].Substring(tab[0].Length-1,1);
+                            Variables_Globales.Repertoire_Asp = Variables_Globales.Lecteur + ":" + tab[i];
+                        }
+                        else if (tab[0] != "")
+                        {
+                            Variables_Globales.Lecteur = tab[0].Substring(0, 1);
+                            Variables_Globales.Repertoire_Asp = tab[0];
+                        }
                         Variables_Globales.Drive_Unc = @"\\client\" + Variables_Globales.Lecteur + @"$\";
                     }
                     else

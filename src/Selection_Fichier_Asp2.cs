@@ -104,7 +104,16 @@ namespace Tools
                 {
 
 
-                    string[] dirs = System.IO.Directory.GetDirectories(Variables_Globales.Save_Directory_Asp);
+                    string[] dirs = new string[0];
+                    // A folder that exists but may not be read is listed empty, with the reason.
+                    try
+                    {
+                        dirs = System.IO.Directory.GetDirectories(Variables_Globales.Save_Directory_Asp);
+                    }
+                    catch (UnauthorizedAccessException ex)
+                    {
+                        MessageBox.Show(ex.Message, this.Text);
+                    }
 
                     // For each directory found
                     for (int i = 0; i <= dirs.GetUpperBound(0); i++)
@@ -240,7 +249,15 @@ namespace Tools
             }
             if (System.IO.Directory.Exists(Variables_Globales.Save_Directory_Asp))
             {
-                string[] _filePaths = Directory.GetFiles(Variables_Globales.Save_Directory_Asp, Extension_Filtre);
+                string[] _filePaths = new string[0];
+                // Lister_Repertoire has already told why a folder that may not be read is empty.
+                try
+                {
+                    _filePaths = Directory.GetFiles(Variables_Globales.Save_Directory_Asp, Extension_Filtre);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
                 foreach (string _filePath in _filePaths)
                 {
 
@@ -357,9 +374,9 @@ namespace Tools
             }
             else
             {
-                // The path is reset only when the letter changes, so pressing Enter on the same
-                // drive keeps the current folder.
-                if (_lect_tmp != Variables_Globales.Lecteur)
+                // The path is reset when the letter changes, or when it was cleared, so pressing
+                // Enter on the same drive keeps the current folder.
+                if (_lect_tmp != Variables_Globales.Lecteur || Lbl_Chemin.Text == "")
                 {
                     Lbl_Chemin.Text = Txt_Disque.Text;
                 }

@@ -81,6 +81,8 @@ namespace Tools.Tests
 
         private static void Repondre()
         {
+            // A form that opens a message box while it loads is left until the box is answered.
+            bool Message_Ouvert = Application.OpenForms.Cast<Form>().Any(F => F.Visible && F.GetType().Name == "MessageBoxForm");
             foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!F.Modal || !F.Visible)
@@ -88,6 +90,10 @@ namespace Tools.Tests
                     continue;
                 }
                 string Type = F.GetType().Name;
+                if (Message_Ouvert && Type != "MessageBoxForm")
+                {
+                    continue;
+                }
                 if (Type == "MessageBoxForm")
                 {
                     FieldInfo Texte = F.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

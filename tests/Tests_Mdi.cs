@@ -205,6 +205,32 @@ namespace Tools.Tests
                     Assert.Equal(0, T.Dgv_Donneurs_Odres.RowCount);
                     Assert.Empty(Interface.Messages);
                     Assert.Contains("save_directory=\\\\client\\c$\\" + Sous_Dossier, File.ReadAllText(Path.Combine(Dossier, "tools.ini")));
+
+                    // Un dossier local, sans partage, donne sa lettre ; absent, il est oublié, et la
+                    // même lettre, entrée de nouveau, liste la racine du lecteur.
+                    Mdi.Dispose();
+                    File.WriteAllLines("tools.ini", new[] { "[tools]", @"save_directory=c:\" + Sous_Dossier + @"\absent", "language=F", "mode_asp=Y", "pays=B" });
+                    Mdi = Tests_Sepa.Demarrer("");
+                    Assert.Equal(@"c:\" + Sous_Dossier + @"\absent", Variables_Globales.Repertoire_Asp);
+                    Interface.Avant_Fermeture = F =>
+                    {
+                        Interface.Champ<TextBox>(F, "Txt_Disque").Text = "c";
+                        ListView Fichiers = Interface.Champ<ListView>(F, "listView1");
+                        Fichiers.Focus();
+                        Interface.Attendre();
+                        ListBox Dossiers = Interface.Champ<ListBox>(F, "Lst_Repertoire");
+                        // Mono rend les sous-dossiers du partage avec un « / » : c:\/essai….
+                        Dossiers.SelectedItem = Dossiers.Items.Cast<string>().Single(D => D.EndsWith(Sous_Dossier));
+                        Interface.Appeler(Dossiers, "OnDoubleClick", EventArgs.Empty);
+                        Interface.Champ<ComboBox>(F, "Cmb_Filter").SelectedIndex = 2;
+                        Fichiers.Items.Cast<ListViewItem>().Single(I => I.Text == "FOPAI_0881_SEPA.xml").Selected = true;
+                        Interface.Champ<Button>(F, "Cb_Ok").PerformClick();
+                    };
+                    T = Tests_Sepa.Editeur(Mdi);
+                    T.Activate();
+                    Interface.Appeler(Mdi, "OpenFile", Mdi, EventArgs.Empty);
+                    Assert.Contains(Msg.GetMessage("FR", "REPERTOIRE_INEXISTANT"), Interface.Messages.Single());
+                    Assert.Equal(2, T.Dgv_Donneurs_Odres.RowCount);
                 }
                 finally
                 {
