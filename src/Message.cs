@@ -293,7 +293,7 @@ namespace Tools
                         case "SUPPRESSION": return ("Schrapping");
                         case "MSG_NO_IBAN_KO": return ("Het Ibannummer is fout, gelieve het opnieuw in te voeren");
                         case "IBAN_KO": return ("Iban verkeerd");
-                        case "MSG_DT_EXECUTION_FORMAT_KO": return ("Het formaat (dd/mm/jj) van de uitvoeringsdatum is fout of de datum is verkeerd");
+                        case "MSG_DT_EXECUTION_FORMAT_KO": return ("Het formaat (JJJJ-MM-DD) van de uitvoeringsdatum is fout of de datum is verkeerd");
                         case "DT_KO": return ("Datum verkeerd");
                         case "MSG_MT_KO": return ("Het ingevoerde bedrag is fout");
                         case "MSG_SAVE": return ("Wilt u het bestand opslaan alvorens te sluiten?");
@@ -346,7 +346,7 @@ namespace Tools
                         case "NO_CPTE_BENEF": return ("Rekeningnr van de begunstigde");
                         // This key contains a hyphen, unlike the other keys. Callers must pass it
                         // with the hyphen exactly; only case is ignored.
-                        case "LOCALITE-PAYS": return ("Adress");
+                        case "LOCALITE-PAYS": return ("Plaats - Staat - Land");
                         case "COMMUNICATION": return ("Mededeling");
                         case "ERREUR": return ("Fout");
                         case "PROB_FICHIER": return ("Leesprobleem in huidig bestand, contacteer Technical Support");
@@ -391,7 +391,7 @@ namespace Tools
                         case "NO_INSTITUTION_INVALIDE": return ("Het nummer van de financiële instelling is ongeldig");
                         case "MSG_NO_BIC_DEFAULT": return("Daar de  Bic-code niet in de databank zit, kan ze niet worden toegevoegd, gelieve correctie te vragen via presta");
                         case "MSG_NO_IBAN_DEFAULT": return ("Daar de  Iban-code niet in de databank zit, kan ze niet worden toegevoegd, gelieve correctie te vragen via presta");
-                        case "MSG_NO_UNIQUE_ENTREPRISE": return ("La colonne no unique entreprise servant d'identifiant ne peut pas être vide");
+                        case "MSG_NO_UNIQUE_ENTREPRISE": return ("De kolom uniek ondernemingsnummer dat als login dient, mag niet leeg zijn");
                         case "MSG_NO_UNIQUE_ENTREPRISE_TOO_LONG": return ("De kolom uniek ondernemingsnummer dat als login dient, mag niet meer dan 70 tekens bevatten");
                         case "MSG_MANDATAIRE_TOO_LONG": return ("De mandataris mag niet meer dan 70 tekens bevatten");
                         case "MSG_EMETTEUR_TOO_LONG": return ("De zender mag niet meer dan 35 tekens bevatten");

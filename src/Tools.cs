@@ -308,96 +308,107 @@ namespace Tools
 
 
             StreamReader sRreader = new StreamReader(Fichier_Csv, Encoding.Default);
-            Fichier_Csv_Temp = sRreader.ReadLine();
-
-            // The CSV is read twice. The first pass only counts lines and sums amounts, because
-            // the header written before the transactions needs NbOfTxs and CtrlSum up front and
-            // the output is streamed.
-            string[] Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
-            int Nbr_Demandes = 0;
-            double Somme_Totale = 0;
-            string Dt_Creation = "";
-            string Donneur_Ordre = "";
-            string No_Entreprise = "";
-            string Dt_Execution = "";
-            bool first = true;
-            string[] Premier_Enreg_Donneur_Ordre=null;
-            while (Fichier_Csv_Temp != null)
+            try
             {
-                if (first)
-                {
-                    // The first line supplies the debtor block. The dates, the name and the
-                    // company number in the header come from the last line, since they are
-                    // overwritten on every line.
-                    Premier_Enreg_Donneur_Ordre = Fichier_Csv_Temp.Split('\t', ';');
-                    first = false;
-                }
-                
-                Nbr_Demandes = Nbr_Demandes + 1;
-                Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
-                // In the totals pass an empty amount counts as zero.
-                if (Premier_Enregistrement[17] == null ||Premier_Enregistrement[17] == "")
-                {
-                    Premier_Enregistrement[17] = "0";
-                }
-                // Field 17 holds cents. For example, "12345" adds 123.45 to the control sum.
-                Somme_Totale = Somme_Totale + (double.Parse(Premier_Enregistrement[17].Replace(',', '.')) / 100);
-
-                // Field 2 is read as ddMMyyyy and reordered to yyyy-MM-dd. Characters 4 to 7 give
-                // the year, 2 to 3 the month and 0 to 1 the day. Field 4 is read the same way for
-                // the execution date.
-                Dt_Creation = Premier_Enregistrement[2].Substring(4, 4) + "-" + Premier_Enregistrement[2].Substring(2, 2) + "-" + Premier_Enregistrement[2].Substring(0, 2);
-                Dt_Execution = Premier_Enregistrement[4].Substring(4, 4) + "-" + Premier_Enregistrement[4].Substring(2, 2) + "-" + Premier_Enregistrement[4].Substring(0, 2);
-                Donneur_Ordre = Premier_Enregistrement[7];
-                No_Entreprise = Premier_Enregistrement[29];
-
                 Fichier_Csv_Temp = sRreader.ReadLine();
-            }
-            sRreader.Close();
 
-            sRreader = new StreamReader(Fichier_Csv, Encoding.Default);
-            Fichier_Csv_Temp = sRreader.ReadLine();
-
-            // The header leaves Document, CstmrCdtTrfInitn and PmtInf open. The debtor and the
-            // transactions go inside PmtInf, and the three closing tags are written at the end in
-            // reverse order.
-            Creer_En_Tete_Par_Fichier_Csv(Streamwriter1, Nbr_Demandes, Somme_Totale, Dt_Creation, Donneur_Ordre, No_Entreprise, Dt_Execution);
-
-            int Nbr = Premier_Enreg_Donneur_Ordre.GetUpperBound(0);
-            
-            for (int i = 0; i < Nbr; i++)
-            {
-                Premier_Enreg_Donneur_Ordre[i] = Premier_Enreg_Donneur_Ordre[i].Trim();
-            }
-            
-            Creer_Donneur_Ordre_Par_Fichier_Csv(Streamwriter1, Premier_Enreg_Donneur_Ordre);
-
-            Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
-            int seq = 0;
-            while (Fichier_Csv_Temp != null)
-            {
+                // The CSV is read twice. The first pass only counts lines and sums amounts, because
+                // the header written before the transactions needs NbOfTxs and CtrlSum up front and
+                // the output is streamed.
+                string[] Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
+                int Nbr_Demandes = 0;
+                double Somme_Totale = 0;
+                string Dt_Creation = "";
+                string Donneur_Ordre = "";
+                string No_Entreprise = "";
+                string Dt_Execution = "";
+                bool first = true;
+                string[] Premier_Enreg_Donneur_Ordre=null;
+                while (Fichier_Csv_Temp != null)
+                {
+                    if (first)
+                    {
+                        // The first line supplies the debtor block. The dates, the name and the
+                        // company number in the header come from the last line, since they are
+                        // overwritten on every line.
+                        Premier_Enreg_Donneur_Ordre = Fichier_Csv_Temp.Split('\t', ';');
+                        first = false;
+                    }
                 
-                // Sequence numbers start at 1 and go into every EndToEndId. This keeps identifiers
-                // distinct when two lines share fields 28 and 15.
-                seq++;
-                Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
-                 Nbr = Premier_Enregistrement.GetUpperBound(0);
+                    Nbr_Demandes = Nbr_Demandes + 1;
+                    Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
+                    // In the totals pass an empty amount counts as zero.
+                    if (Premier_Enregistrement[17] == null ||Premier_Enregistrement[17] == "")
+                    {
+                        Premier_Enregistrement[17] = "0";
+                    }
+                    // Field 17 holds cents. For example, "12345" adds 123.45 to the control sum.
+                    Somme_Totale = Somme_Totale + (double.Parse(Premier_Enregistrement[17].Replace(',', '.')) / 100);
+
+                    // Field 2 is read as ddMMyyyy and reordered to yyyy-MM-dd. Characters 4 to 7 give
+                    // the year, 2 to 3 the month and 0 to 1 the day. Field 4 is read the same way for
+                    // the execution date.
+                    Dt_Creation = Premier_Enregistrement[2].Substring(4, 4) + "-" + Premier_Enregistrement[2].Substring(2, 2) + "-" + Premier_Enregistrement[2].Substring(0, 2);
+                    Dt_Execution = Premier_Enregistrement[4].Substring(4, 4) + "-" + Premier_Enregistrement[4].Substring(2, 2) + "-" + Premier_Enregistrement[4].Substring(0, 2);
+                    Donneur_Ordre = Premier_Enregistrement[7];
+                    No_Entreprise = Premier_Enregistrement[29];
+
+                    Fichier_Csv_Temp = sRreader.ReadLine();
+                }
+                sRreader.Close();
+
+                sRreader = new StreamReader(Fichier_Csv, Encoding.Default);
+                Fichier_Csv_Temp = sRreader.ReadLine();
+
+                // The header leaves Document, CstmrCdtTrfInitn and PmtInf open. The debtor and the
+                // transactions go inside PmtInf, and the three closing tags are written at the end in
+                // reverse order.
+                Creer_En_Tete_Par_Fichier_Csv(Streamwriter1, Nbr_Demandes, Somme_Totale, Dt_Creation, Donneur_Ordre, No_Entreprise, Dt_Execution);
+
+                int Nbr = Premier_Enreg_Donneur_Ordre.GetUpperBound(0);
+            
                 for (int i = 0; i < Nbr; i++)
                 {
-                    Premier_Enregistrement[i] = Premier_Enregistrement[i].Trim();
+                    Premier_Enreg_Donneur_Ordre[i] = Premier_Enreg_Donneur_Ordre[i].Trim();
+                }
+            
+                Creer_Donneur_Ordre_Par_Fichier_Csv(Streamwriter1, Premier_Enreg_Donneur_Ordre);
+
+                Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
+                int seq = 0;
+                while (Fichier_Csv_Temp != null)
+                {
+                
+                    // Sequence numbers start at 1 and go into every EndToEndId. This keeps identifiers
+                    // distinct when two lines share fields 28 and 15.
+                    seq++;
+                    Premier_Enregistrement = Fichier_Csv_Temp.Split('\t', ';');
+                     Nbr = Premier_Enregistrement.GetUpperBound(0);
+                    for (int i = 0; i < Nbr; i++)
+                    {
+                        Premier_Enregistrement[i] = Premier_Enregistrement[i].Trim();
+                    }
+
+                    Creer_Beneficiaires_Par_Fichier_Csv(Streamwriter1, Premier_Enregistrement ,seq);
+                    Fichier_Csv_Temp = sRreader.ReadLine();
                 }
 
-                Creer_Beneficiaires_Par_Fichier_Csv(Streamwriter1, Premier_Enregistrement ,seq);
-                Fichier_Csv_Temp = sRreader.ReadLine();
+
+
+                Streamwriter1.WriteLine(" </PmtInf>");
+                Streamwriter1.WriteLine("</CstmrCdtTrfInitn>");
+                Streamwriter1.WriteLine("</Document>");
+                Streamwriter1.Close();
+                sRreader.Close();
             }
-
-
-
-            Streamwriter1.WriteLine(" </PmtInf>");
-            Streamwriter1.WriteLine("</CstmrCdtTrfInitn>");
-            Streamwriter1.WriteLine("</Document>");
-            Streamwriter1.Close();
-            sRreader.Close();
+            catch
+            {
+                // A line that cannot be read leaves neither file open, nor a half-written XML.
+                Streamwriter1.Close();
+                sRreader.Close();
+                File.Delete(Fichier_Xml_Sepa);
+                throw;
+            }
             return Fichier_Xml_Sepa;
         }
 
@@ -1206,21 +1217,29 @@ namespace Tools
                 sw.Close();
 
                 StreamReader sRreader = new StreamReader(Nom_chemin_temporaire, Encoding.Default);
-                StreamWriter Streamwriter1 = new StreamWriter(Nom_Deux, false, Encoding.Default);
-                string Nom_chemin_temporaire1 = "";
-                while (!sRreader.EndOfStream)
+                try
                 {
-
-                    Nom_chemin_temporaire1 = sRreader.ReadLine();
-                    // Blank lines are dropped. They come from whitespace kept at load time around
-                    // elements that were since removed.
-                    if (Nom_chemin_temporaire1 != "")
+                    StreamWriter Streamwriter1 = new StreamWriter(Nom_Deux, false, Encoding.Default);
+                    string Nom_chemin_temporaire1 = "";
+                    while (!sRreader.EndOfStream)
                     {
-                        Streamwriter1.WriteLine(Nom_chemin_temporaire1);
+
+                        Nom_chemin_temporaire1 = sRreader.ReadLine();
+                        // Blank lines are dropped. They come from whitespace kept at load time around
+                        // elements that were since removed.
+                        if (Nom_chemin_temporaire1 != "")
+                        {
+                            Streamwriter1.WriteLine(Nom_chemin_temporaire1);
+                        }
                     }
+                    Streamwriter1.Close();
                 }
-                sRreader.Close();
-                Streamwriter1.Close();
+                finally
+                {
+                    // A target that cannot be written leaves no temporary file behind either.
+                    sRreader.Close();
+                    File.Delete(Nom_chemin_temporaire);
+                }
                 if (Variables_Globales.Mode_Asp)
                 {
                     Txt_Fichier_Xml.Text = Nom_Deux.Replace(Variables_Globales.Drive_Unc, Variables_Globales.Lecteur + @":\");
@@ -1233,7 +1252,6 @@ namespace Tools
                     Txt_Fichier_Xml.Text = Nom_Deux;
                     Fichier_Xml = Nom_Deux;
                 }
-                File.Delete(Nom_chemin_temporaire);
                
                 MessageBox.Show(Msg.GetMessage(Langue, "FICHIER_SAUVE") + " : " + Txt_Fichier_Xml.Text, this.Text);
             }
@@ -2220,15 +2238,15 @@ namespace Tools
                 Modifier_Nbr_Transaction_En_Tete(Nbr_Total_Transaction, Fichier_Xml_A_Exporter);
                 Modifier_Somme_Controle_En_Tete(Montant_Total, Fichier_Xml_A_Exporter);
 
-                // The selected payers are removed from the working document without a prompt.
-                // Export therefore moves them out of the open file instead of copying them. This
-                // happens after the totals above were taken from the grid rows that this call
-                // deletes.
-                Effacer_Donneurs_Ordres_Selectionnes(true);
-
                 TextWriter sw = new StreamWriter(Save_File_Dialog.FileName);
                 Fichier_Xml_A_Exporter.Save(sw);
                 sw.Close();
+
+                // Once written, the selected payers are removed from the working document without
+                // a prompt. Export therefore moves them out of the open file instead of copying
+                // them. This happens after the totals above were taken from the grid rows that
+                // this call deletes.
+                Effacer_Donneurs_Ordres_Selectionnes(true);
 
                 MessageBox.Show(Msg.GetMessage(Langue,  "EXPORT_OK") + Save_File_Dialog.FileName);
             }

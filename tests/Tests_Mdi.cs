@@ -146,6 +146,12 @@ namespace Tools.Tests
                 Assert.Matches(@"^FOPAI_0881_SEPA#\d{8}_\d{6}\.xml$", Interface.Nom_Propose);
                 Assert.True(File.Exists(Path.Combine(Dossier, "COPIE.xml")));
 
+                // Une cible qui ne peut être écrite ne laisse pas de copie temporaire dans TEMP.
+                int Temporaires = Directory.GetFiles(T.Rep_Temporaire, "traitement*.xml").Length;
+                Interface.Fichier_Dialogue = Path.Combine(Dossier, new string('C', 300) + ".xml");
+                Assert.ThrowsAny<IOException>(() => Interface.Appeler(Mdi, "SaveAsToolStripMenuItem_Click", Mdi, EventArgs.Empty));
+                Assert.Equal(Temporaires, Directory.GetFiles(T.Rep_Temporaire, "traitement*.xml").Length);
+
                 // Quitter : la question de sauvegarde, refusée, ferme l'éditeur sans rien écrire.
                 int Nbr_Fichiers = Directory.GetFiles(Dossier).Length;
                 Interface.Reponses.Enqueue(DialogResult.Cancel);

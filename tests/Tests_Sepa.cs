@@ -115,6 +115,12 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Assert.Contains(new Message().GetMessage("FR", "TYPE_FICHIER_INCORRECT"), Interface.Messages.Last());
                 Assert.Equal("", T.Fichier_Xml);
+
+                // Une date trop courte arrête la conversion sans laisser de XML à moitié écrit.
+                File.WriteAllText(Path.Combine(Dossier, "998_COURT.CSV"), File.ReadAllText(Path.Combine(Dossier, "998_PAIE.CSV")).Replace("15122026", "1512"));
+                Glisser("998_COURT.CSV");
+                Interface.Attendre();
+                Assert.False(File.Exists(Path.Combine(Dossier, "FOPAI_0881_COURT.xml")));
             });
         }
         [Fact]
@@ -279,6 +285,14 @@ namespace Tools.Tests
                 Assert.Equal("PMT-B", T.Dgv_Donneurs_Odres.Rows[0].Cells["PaymentInformationIdentification"].Value);
                 Assert.Equal(new object[] { "Peeters", "Janssens", "Durand" }, T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>().Select(R => R.Cells["Name"].Value));
                 Assert.Contains(new Message().GetMessage("FR", "EXPORT_OK"), Interface.Messages.Last());
+
+                // Un fichier qui ne peut être écrit laisse le donneur dans le fichier ouvert.
+                T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
+                Interface.Fichier_Dialogue = Path.Combine(Dossier, new string('E', 300) + ".xml");
+                Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
+                Assert.Contains(new Message().GetMessage("FR", "EXPORT_ERREUR"), Interface.Messages.Last());
+                Assert.Equal(1, T.Dgv_Donneurs_Odres.RowCount);
+                Assert.Single(T.Xd_Fichier_Xml.Descendants(Ns + "PmtInf"));
             });
         }
 
