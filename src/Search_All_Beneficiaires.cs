@@ -84,7 +84,6 @@ namespace Tools
             // ListItem.ToString returns Text, so the combo shows the caption while Value holds the
             // key. These keys are the ones switched on in B_Chercher_Click and
             // Cb_Criteres_SelectedIndexChanged, so a new criterion needs a case in both.
-            Cb_Criteres.SelectedIndex = 0;
 
             // Initialiser Combobox comparaison
             Cb_Comparaison.Items.Add(new ListItem("=", "="));
@@ -96,6 +95,8 @@ namespace Tools
             Cb_Comparaison.Items.Add(new ListItem(Msg.GetMessage(Langue, "COMPRIS_ENTRE"), "compris_entre"));            
             // These values are the operators switched on in each Rechercher_Par_ method.
             Cb_Comparaison.SelectedIndex = 0;
+            // Selected after the operators are added: its handler refills them for this criterion.
+            Cb_Criteres.SelectedIndex = 0;
 
             // Modification de l'apparence du datagrid Résultats Recherche
             Dgv_Resultat_Recherche.EnableHeadersVisualStyles = false;

@@ -65,7 +65,6 @@ namespace Tools
             Cb_Criteres.Items.Add(new System.Web.UI.WebControls.ListItem(Msg.GetMessage(Langue, "MONTANT"), "montant"));
             Cb_Criteres.Items.Add(new System.Web.UI.WebControls.ListItem(Msg.GetMessage(Langue, "CATEGORIE"), "categorie"));
             Cb_Criteres.Items.Add(new System.Web.UI.WebControls.ListItem(Msg.GetMessage(Langue, "IDENTIFIANT"), "identifiant"));
-            Cb_Criteres.SelectedIndex = 0;
 
             Cb_Comparaison.Items.Add(new System.Web.UI.WebControls.ListItem("=", "="));
             Cb_Comparaison.Items.Add(new System.Web.UI.WebControls.ListItem(">", ">"));
@@ -75,6 +74,8 @@ namespace Tools
             Cb_Comparaison.Items.Add(new System.Web.UI.WebControls.ListItem(Msg.GetMessage(Langue, "CONTIENT"), "contient"));
             Cb_Comparaison.Items.Add(new System.Web.UI.WebControls.ListItem(Msg.GetMessage(Langue, "COMPRIS_ENTRE"), "compris_entre"));
             Cb_Comparaison.SelectedIndex = 0;
+            // Selected after the operators are added: its handler refills them for this criterion.
+            Cb_Criteres.SelectedIndex = 0;
 
             //
             // Pour la grille de résultat.

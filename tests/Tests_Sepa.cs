@@ -311,6 +311,8 @@ namespace Tools.Tests
             Interface.Appeler(T, Bouton, T, EventArgs.Empty);
             Interface.Attendre();
             Form Recherche = Application.OpenForms.Cast<Form>().Single(F => F.Name == Nom_Fenetre);
+            // À l'ouverture, le premier critère offre ses six opérateurs, sans doublon.
+            Assert.Equal(6, Interface.Champ<ComboBox>(Recherche, "Cb_Comparaison").Items.Count);
             foreach (string[] C in Criteres.Reverse())
             {
                 Assert.True(Chercher(Recherche, C[0], "=", C[1]) == int.Parse(C[2]), C[0]);
