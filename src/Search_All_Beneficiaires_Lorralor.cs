@@ -220,7 +220,8 @@ namespace Tools
         {
             // Highlights the whole row of the clicked cell, which is the row B_Aller_Vers_Click
             // reads through CurrentRow.
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
         private void B_Aller_Vers_Click(object sender, EventArgs e)

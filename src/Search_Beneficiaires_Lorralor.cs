@@ -205,7 +205,8 @@ namespace Tools
         {
             // A click on any cell marks its whole row, and that row's No_Ligne is what
             // B_Aller_Vers uses.
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
         /// <summary>

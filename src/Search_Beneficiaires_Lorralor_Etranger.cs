@@ -150,7 +150,8 @@ namespace Tools
         {
             // The whole row of the clicked cell is selected, which marks the row that
             // B_Aller_Vers_Click will use.
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
 

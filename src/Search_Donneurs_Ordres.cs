@@ -690,7 +690,8 @@ namespace Tools
         private void Dgv_Resultat_Recherche_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Selects the row of the clicked cell, which is the row Go-to will use.
-            this.Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (this.Dgv_Resultat_Recherche.CurrentRow != null)
+                this.Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
         private void B_Aller_Vers_Click(object sender, EventArgs e)

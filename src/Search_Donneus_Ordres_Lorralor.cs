@@ -161,7 +161,8 @@ namespace Tools
         /// </summary>
         private void Dgv_Resultat_Recherche_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
         /// <summary>
         /// This runs only when there are results, because the button is enabled only then;

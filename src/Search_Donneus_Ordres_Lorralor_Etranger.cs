@@ -125,7 +125,8 @@ namespace Tools
         /// </summary>
         private void Dgv_Resultat_Recherche_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
         private void Cb_Comparaison_SelectedIndexChanged(object sender, EventArgs e)
