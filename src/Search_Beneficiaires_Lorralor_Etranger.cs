@@ -255,9 +255,8 @@ namespace Tools
                 case "NO_CPTE_BENEF":
                     Remplir_Comparaison_Sans_Compris_Entre();
                     break;
-                // Cb_Comparaison is left as the previous criterion filled it, so the name search
-                // receives whichever operator set was last loaded.
                 case "NOM":
+                    Remplir_Comparaison_Sans_Compris_Entre();
                     break;
                 case "MONTANT":
                     Remplir_Comparaison_Sans_Contient();

@@ -305,6 +305,8 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Form Paiement = Application.OpenForms["Search_Beneficiaires_Lorralor_Etranger"];
                 Assert.Equal(1, Chercher(Paiement, 0, 1, "15/09/2026"));
+                // Le nom choisi après la date offre « contient » à la place de « compris entre ».
+                Assert.Equal(1, Chercher(Paiement, 4, 5, "dijk"));
                 Assert.Equal(3, Chercher(Paiement, 1, 0, "123456789002"));
                 Assert.Equal(1, Chercher(Paiement, 2, 0, "bnpafrppxxx"));
                 Assert.Equal(1, Chercher(Paiement, 3, 5, "DE89"));
