@@ -216,8 +216,8 @@ namespace Tools
         }
 
         /// <summary>
-        /// Date and code criteria get the range operator, while reference and identifier criteria
-        /// get "contient" instead. Each search method switches on the operator values that these
+        /// Date, code and identifier criteria, all numbers, get the range operator, while the
+        /// reference criterion gets "contient" instead. Each search method switches on the operator values that these
         /// lists provide.
         /// </summary>
         private void Cb_Criteres_SelectedIndexChanged(object sender, EventArgs e)
@@ -238,10 +238,10 @@ namespace Tools
                     Remplir_Comparaison_Sans_Compris_Entre();
                     break;
                 case "NUM_IDENT_REMETTANT":
-                    Remplir_Comparaison_Sans_Compris_Entre();
+                    Remplir_Comparaison_Sans_Contient();
                     break;
                 case "NUM_IDENT_DONNEUR_ORDRE":
-                    Remplir_Comparaison_Sans_Compris_Entre();
+                    Remplir_Comparaison_Sans_Contient();
                     break;
             }
         }

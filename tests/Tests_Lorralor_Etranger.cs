@@ -285,13 +285,15 @@ namespace Tools.Tests
             });
         }
 
-        /// <summary>Choisit le critère et l'opérateur, tape la valeur, cherche et rend le nombre trouvé.</summary>
-        private static int Chercher(Form Recherche, int Critere, int Comparaison, string Valeur)
+        /// <summary>Choisit le critère et l'opérateur, tape la valeur (et la seconde si donnée), cherche et rend le nombre trouvé.</summary>
+        private static int Chercher(Form Recherche, int Critere, int Comparaison, string Valeur, string Valeur_2 = null)
         {
             Interface.Champ<ComboBox>(Recherche, "Cb_Criteres").SelectedIndex = Critere;
             Interface.Champ<ComboBox>(Recherche, "Cb_Comparaison").SelectedIndex = Comparaison;
             Interface.Champ<TextBox>(Recherche, "Txt_Critere_1").Text = Valeur;
-            Interface.Appeler(Recherche, "B_Chercher_Click", null, EventArgs.Empty);
+            if (Valeur_2 != null)
+                Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Valeur_2;
+            Interface.Champ<Button>(Recherche, "B_Chercher").PerformClick();
             return Interface.Champ<DataGridView>(Recherche, "Dgv_Resultat_Recherche").RowCount;
         }
 
@@ -327,6 +329,9 @@ namespace Tools.Tests
                 Assert.Equal(1, Chercher(Donneur, 3, 5, "0002"));
                 Assert.Equal(2, Chercher(Donneur, 4, 0, "12345678901"));
                 Assert.Equal(1, Chercher(Donneur, 5, 0, "59876543"));
+                // Les identifiants, des nombres, offrent en dernier « compris entre », que leur recherche traite.
+                Assert.Equal(2, Chercher(Donneur, 4, 5, "12345678901", "12345678901"));
+                Assert.Equal(1, Chercher(Donneur, 5, 5, "59876543", "59876543"));
                 Resultat = Interface.Champ<DataGridView>(Donneur, "Dgv_Resultat_Recherche");
                 Resultat.CurrentCell = Resultat["Num_Reference_Fichier", 0];
                 Interface.Appeler(Donneur, "B_Aller_Vers_Click", null, EventArgs.Empty);
