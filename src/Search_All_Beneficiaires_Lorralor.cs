@@ -174,7 +174,7 @@ namespace Tools
             ListItem Element_Selectionne = new ListItem();
             Element_Selectionne = (ListItem)Cb_Comparaison.Items[Cb_Comparaison.SelectedIndex];
             // The second box and the "et" label appear only for a range. A hidden box keeps its
-            // text, and the searches still read it.
+            // text; the amount search still checks it, the account search reads it only for a range.
             if (Element_Selectionne.Value == "compris_entre")
             {
                 Txt_Critere_2.Visible = true;
@@ -298,7 +298,7 @@ namespace Tools
                 {
                     Critere_1 = Int64.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = Int64.Parse(Txt_Critere_2.Text);
                 }

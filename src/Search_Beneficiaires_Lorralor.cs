@@ -176,7 +176,7 @@ namespace Tools
         private void Cb_Comparaison_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Hiding the box does not clear its text. The amount search still checks it, and the
-            // account search still parses it.
+            // account search parses it only for a range.
             if (((ListItem)Cb_Comparaison.Items[Cb_Comparaison.SelectedIndex]).Value == "compris_entre")
             {
                 Txt_Critere_2.Visible = true;
@@ -354,7 +354,7 @@ namespace Tools
                 if (Txt_Critere_1.Text != "")
                     Critere_1 = long.Parse(Txt_Critere_1.Text);
 
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                     Critere_2 = long.Parse(Txt_Critere_2.Text);
             }
             catch

@@ -127,7 +127,7 @@ namespace Tools
             
 
             // Hiding the second box does not clear it. The date, account and amount searches parse
-            // Txt_Critere_2 whatever operator is chosen.
+            // Txt_Critere_2 only for a range.
             if (Li.Value == "compris_entre")
             {
                 Txt_Critere_2.Visible = true;
@@ -345,7 +345,7 @@ namespace Tools
                     // parses to midnight.
                     Critere_1 = DateTime.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = DateTime.Parse(Txt_Critere_2.Text);
                 }
@@ -400,7 +400,7 @@ namespace Tools
                     // it, fails long.Parse. An empty box leaves the bound at 0.
                     Critere_1 = long.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = long.Parse(Txt_Critere_2.Text);
                 }
@@ -596,11 +596,14 @@ namespace Tools
                 {
                     Txt_Critere_2.Text = "0";
                 }
-                // The parsed values are discarded: these calls only check both boxes. A failure
+                // The parsed values are discarded: these calls only check the boxes in use. A failure
                 // shows the message and returns an empty result, whereas the date and account
                 // searches carry on after their message.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                {
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                }
             }
             catch
             {

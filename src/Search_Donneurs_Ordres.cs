@@ -257,7 +257,7 @@ namespace Tools
                 {
                     Critere_1 = Int64.Parse(this.Txt_Critere_1.Text);
                 }
-                if (this.Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && this.Txt_Critere_2.Text != "")
                 {
                     Critere_2 = Int64.Parse(this.Txt_Critere_2.Text);
                 }

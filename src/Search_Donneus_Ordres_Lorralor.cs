@@ -377,7 +377,7 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = long.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
 
             }
             catch { }
@@ -423,7 +423,7 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = DateTime.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
 
             }
             catch
@@ -470,7 +470,7 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = DateTime.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
 
             }
             catch
@@ -519,7 +519,7 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = long.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
 
             }
             catch
@@ -567,7 +567,7 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = int.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = int.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = int.Parse(Txt_Critere_2.Text); }
 
             }
             catch

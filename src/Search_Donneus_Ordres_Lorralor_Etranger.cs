@@ -316,7 +316,7 @@ namespace Tools
                     // to midnight.
                     Critere_1 = DateTime.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = DateTime.Parse(Txt_Critere_2.Text);
                 }
@@ -364,8 +364,8 @@ namespace Tools
             try
             {
                 // An empty box is written back into the text box as "0", so the user sees 0
-                // afterwards and the next search starts from it. Txt_Critere_2 is checked here
-                // even while hidden, and it keeps any text it had.
+                // afterwards and the next search starts from it. Txt_Critere_2 is checked only for
+                // a range; hidden, it keeps any text it had.
                 if (Txt_Critere_1.Text.Trim() == "")
                     Txt_Critere_1.Text = "0";
                 if (Txt_Critere_2.Text.Trim() == "")
@@ -374,7 +374,8 @@ namespace Tools
                 // These parses only validate the input and their results are discarded. A dot is
                 // turned into a comma so that it is read like one.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {
@@ -424,7 +425,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
 
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {
@@ -515,7 +517,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
 
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {
@@ -561,7 +564,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
 
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {

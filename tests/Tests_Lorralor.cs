@@ -291,14 +291,15 @@ namespace Tools.Tests
             });
         }
 
-        /// <summary>Chooses a criterion and an operator, types the bounds and searches.</summary>
-        private static DataGridView Chercher(Form Recherche, int Critere, int Comparaison, string Critere_1, string Critere_2 = "")
+        /// <summary>Chooses a criterion and an operator, types the bounds (the second only when given) and searches.</summary>
+        private static DataGridView Chercher(Form Recherche, int Critere, int Comparaison, string Critere_1, string Critere_2 = null)
         {
             Interface.Champ<ComboBox>(Recherche, "Cb_Criteres").SelectedIndex = Critere;
             Interface.Champ<ComboBox>(Recherche, "Cb_Comparaison").SelectedIndex = Comparaison;
             Interface.Champ<TextBox>(Recherche, "Txt_Critere_1").Text = Critere_1;
-            Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Critere_2;
-            Interface.Appeler(Recherche, "B_Chercher_Click", null, EventArgs.Empty);
+            if (Critere_2 != null)
+                Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Critere_2;
+            Interface.Champ<Button>(Recherche, "B_Chercher").PerformClick();
             return Interface.Champ<DataGridView>(Recherche, "Dgv_Resultat_Recherche");
         }
 
@@ -317,7 +318,10 @@ namespace Tools.Tests
                 {
                     Assert.Equal(2, Chercher(Donneurs, i, 3, "").RowCount);
                 }
+                // La fin d'une plage de dates reste dans la seconde case, cachée ensuite : le compte ne la lit pas.
+                Assert.Equal(2, Chercher(Donneurs, 1, 5, "01/01/2000", "31/12/2099").RowCount);
                 Assert.Equal(1, Chercher(Donneurs, 3, 0, "363123456081").RowCount);
+                Assert.Empty(Interface.Messages);
                 Assert.Equal(1, Chercher(Donneurs, 2, 5, "21/08/2023", "31/08/2023").RowCount);
                 Interface.Appeler(Donneurs, "B_Aller_Vers_Click", null, EventArgs.Empty);
                 Assert.Equal(1, Frm.Dgv_Donneurs_Odres.CurrentRow.Index);
@@ -331,6 +335,10 @@ namespace Tools.Tests
                     Assert.Equal(2, Chercher(Beneficiaires, i, 3, "").RowCount);
                 }
                 Assert.Equal(1, Chercher(Beneficiaires, 2, 5, "200", "400").RowCount);
+                // Une plage de montants à décimales reste dans la seconde case, cachée ensuite : le compte ne la lit pas.
+                Assert.Equal(2, Chercher(Beneficiaires, 2, 5, "0,5", "9999,99").RowCount);
+                Assert.Equal(2, Chercher(Beneficiaires, 0, 3, "").RowCount);
+                Assert.Empty(Interface.Messages);
                 Assert.Equal(1, Chercher(Beneficiaires, 1, 5, "ANSSEN").RowCount);
                 Interface.Appeler(Beneficiaires, "B_Aller_Vers_Click", null, EventArgs.Empty);
                 Assert.Equal(1, Frm.Dgv_Beneficiaires.CurrentRow.Index);
@@ -342,6 +350,9 @@ namespace Tools.Tests
                 {
                     Assert.Equal(5, Chercher(Tous, i, 3, "").RowCount);
                 }
+                // De même dans tous les bénéficiaires : le compte "=" ne lit pas la fin cachée "9999,99".
+                Assert.Equal(5, Chercher(Tous, 2, 5, "0,5", "9999,99").RowCount);
+                Assert.Equal(5, Chercher(Tous, 0, 3, "").RowCount);
                 DataGridView Resultat = Chercher(Tous, 1, 5, "MARTIN");
                 Assert.Equal(1, Resultat.RowCount);
                 Interface.Appeler(Tous, "B_Aller_Vers_Click", null, EventArgs.Empty);

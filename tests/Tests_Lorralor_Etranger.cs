@@ -313,6 +313,8 @@ namespace Tools.Tests
                 Assert.Equal(1, Chercher(Paiement, 2, 0, "bnpafrppxxx"));
                 Assert.Equal(1, Chercher(Paiement, 3, 5, "DE89"));
                 Assert.Equal(1, Chercher(Paiement, 4, 0, "van dijk bv"));
+                // Une plage de dates laisse sa fin dans la seconde case, cachée ensuite : le montant ne la lit pas.
+                Assert.Equal(3, Chercher(Paiement, 0, 5, "01/01/2000", "31/12/2099"));
                 Assert.Equal(2, Chercher(Paiement, 5, 1, "500"));
                 Assert.Equal(1, Chercher(Paiement, 6, 5, "commande"));
                 DataGridView Resultat = Interface.Champ<DataGridView>(Paiement, "Dgv_Resultat_Recherche");
@@ -325,6 +327,9 @@ namespace Tools.Tests
                 Form Donneur = Application.OpenForms["Search_Donneus_Ordres_Lorralor_Etranger"];
                 Assert.Equal(1, Chercher(Donneur, 0, 1, "13/09/2026"));
                 Assert.Equal(2, Chercher(Donneur, 1, 0, "123"));
+                // Ce code a écrit "0" dans la seconde case, cachée : la date ne la lit pas.
+                Assert.Equal(1, Chercher(Donneur, 0, 1, "13/09/2026"));
+                Assert.Empty(Interface.Messages);
                 Assert.Equal(2, Chercher(Donneur, 2, 0, "51"));
                 Assert.Equal(1, Chercher(Donneur, 3, 5, "0002"));
                 Assert.Equal(2, Chercher(Donneur, 4, 0, "12345678901"));

@@ -282,8 +282,11 @@ namespace Tools.Tests
             });
         }
 
-        /// <summary>Sets a search window's criterion, operator and values, then searches.</summary>
-        private static int Chercher(Form Recherche, string Critere, string Operateur, string Valeur_1, string Valeur_2 = "")
+        /// <summary>
+        /// Sets a search window's criterion, operator and values, then searches; the second value
+        /// only when given, so that a range's end stays in the box once hidden, as for a user.
+        /// </summary>
+        private static int Chercher(Form Recherche, string Critere, string Operateur, string Valeur_1, string Valeur_2 = null)
         {
             ComboBox Criteres = Interface.Champ<ComboBox>(Recherche, "Cb_Criteres");
             Criteres.SelectedIndex = Criteres.Items.Cast<System.Web.UI.WebControls.ListItem>().ToList().FindIndex(I => I.Value == Critere);
@@ -296,8 +299,9 @@ namespace Tools.Tests
             }
             Operateurs.SelectedIndex = Index;
             Interface.Champ<TextBox>(Recherche, "Txt_Critere_1").Text = Valeur_1;
-            Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Valeur_2;
-            Interface.Appeler(Recherche, "B_Chercher_Click", Recherche, EventArgs.Empty);
+            if (Valeur_2 != null)
+                Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Valeur_2;
+            Interface.Champ<Button>(Recherche, "B_Chercher").PerformClick();
             return Interface.Champ<DataGridView>(Recherche, "Dgv_Resultat_Recherche").RowCount;
         }
 
