@@ -360,6 +360,7 @@ namespace Tools
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_CPT_KO"));
+                return Liste_Resultat;
             }
 
 

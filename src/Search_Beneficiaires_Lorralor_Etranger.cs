@@ -352,9 +352,10 @@ namespace Tools
             }
             catch
             {
-                // A parse failure only shows DT_KO and the search still runs. Any bound that did
-                // not parse stays at DateTime.MinValue, as does any bound left empty.
+                // A parse failure shows DT_KO and ends the search with no result. A bound left
+                // empty stays at DateTime.MinValue.
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Resultat;
             }
             switch (Operateur_Comparaison)
             {
@@ -407,9 +408,9 @@ namespace Tools
             }
             catch
             {
-                // As with dates, the search continues after the message, and any bound that did
-                // not parse stays at 0.
+                // As with dates, the search ends after the message with no result.
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_CPT_KO"));
+                return Lst_Resultat;
             }
             switch (Operateur_Comparaison)
             {
@@ -597,8 +598,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
                 }
                 // The parsed values are discarded: these calls only check the boxes in use. A failure
-                // shows the message and returns an empty result, whereas the date and account
-                // searches carry on after their message.
+                // shows the message and returns an empty result, as the date and account
+                // searches do.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
                 if (Operateur_Comparaison == "compris_entre")
                 {

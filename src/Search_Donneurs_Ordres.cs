@@ -249,8 +249,7 @@ namespace Tools
             long Critere_2 = 0;
 
             // A blank box leaves its bound at 0. Non-numeric input, or a number outside the long
-            // range, shows the message but the search still runs. A bound that did not parse stays
-            // 0, so "=" on bad input searches for employer 0.
+            // range, shows the message and ends the search with no result.
             try
             {
                 if (this.Txt_Critere_1.Text != "")
@@ -265,6 +264,7 @@ namespace Tools
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_EMPLOYEUR_KO"));
+                return Lst_Resultat_Recherche;
             }
 
             switch (Operateur_Comparaison)

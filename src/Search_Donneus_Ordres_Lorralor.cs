@@ -363,8 +363,8 @@ namespace Tools
             }
         }
         /// <summary>
-        /// Empty boxes leave both bounds at 0. A non-numeric entry is caught without a message, and
-        /// the search still runs with whatever bounds were parsed. A range includes both ends; for
+        /// Empty boxes leave both bounds at 0. A non-numeric entry shows a message and ends the
+        /// search with no result. A range includes both ends; for
         /// example, 10 and 20 match 10 through 20. If the first bound is above the second, nothing
         /// matches.
         /// </summary>
@@ -380,7 +380,11 @@ namespace Tools
                 if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
 
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show(Msg.GetMessage(Langue, "MSG_DONNEE_INVALIDE"));
+                return Lst_Result_Recherche;
+            }
             switch (Operateur_Comparaison)
             {
 
@@ -429,6 +433,7 @@ namespace Tools
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {
@@ -476,6 +481,7 @@ namespace Tools
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {
@@ -526,6 +532,7 @@ namespace Tools
             {
 
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_CPT_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {
@@ -556,7 +563,7 @@ namespace Tools
 
         /// <summary>
         /// Institution codes are parsed as int. Text outside the int range, or non-digits, shows
-        /// the message and leaves the bound as it was.
+        /// the message and ends the search with no result.
         /// </summary>
         private List<Donneurs_Ordres_Lorralor> Rechercher_Par_No_Institution_Financiere(string Operateur_Comparaison)
         {
@@ -574,6 +581,7 @@ namespace Tools
             {
 
                 MessageBox.Show(Msg.GetMessage(Langue, "INSTITU_FIN_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {

@@ -323,9 +323,9 @@ namespace Tools
             }
             catch
             {
-                // A parse failure only shows the message. The search still runs with whichever
-                // bounds parsed, and any bound that failed stays MinValue.
+                // A parse failure shows the message and ends the search with no result.
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Resultat;
             }
 
             switch (Operateur_Comparaison)
