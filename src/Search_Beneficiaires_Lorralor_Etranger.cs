@@ -127,7 +127,7 @@ namespace Tools
             
 
             // Hiding the second box does not clear it. The date, account and amount searches parse
-            // Txt_Critere_2 whatever operator is chosen.
+            // Txt_Critere_2 only for a range.
             if (Li.Value == "compris_entre")
             {
                 Txt_Critere_2.Visible = true;
@@ -150,7 +150,8 @@ namespace Tools
         {
             // The whole row of the clicked cell is selected, which marks the row that
             // B_Aller_Vers_Click will use.
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
 
@@ -254,9 +255,8 @@ namespace Tools
                 case "NO_CPTE_BENEF":
                     Remplir_Comparaison_Sans_Compris_Entre();
                     break;
-                // Cb_Comparaison is left as the previous criterion filled it, so the name search
-                // receives whichever operator set was last loaded.
                 case "NOM":
+                    Remplir_Comparaison_Sans_Compris_Entre();
                     break;
                 case "MONTANT":
                     Remplir_Comparaison_Sans_Contient();
@@ -345,16 +345,17 @@ namespace Tools
                     // parses to midnight.
                     Critere_1 = DateTime.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = DateTime.Parse(Txt_Critere_2.Text);
                 }
             }
             catch
             {
-                // A parse failure only shows DT_KO and the search still runs. Any bound that did
-                // not parse stays at DateTime.MinValue, as does any bound left empty.
+                // A parse failure shows DT_KO and ends the search with no result. A bound left
+                // empty stays at DateTime.MinValue.
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Resultat;
             }
             switch (Operateur_Comparaison)
             {
@@ -400,16 +401,16 @@ namespace Tools
                     // it, fails long.Parse. An empty box leaves the bound at 0.
                     Critere_1 = long.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = long.Parse(Txt_Critere_2.Text);
                 }
             }
             catch
             {
-                // As with dates, the search continues after the message, and any bound that did
-                // not parse stays at 0.
+                // As with dates, the search ends after the message with no result.
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_CPT_KO"));
+                return Lst_Resultat;
             }
             switch (Operateur_Comparaison)
             {
@@ -596,11 +597,14 @@ namespace Tools
                 {
                     Txt_Critere_2.Text = "0";
                 }
-                // The parsed values are discarded: these calls only check both boxes. A failure
-                // shows the message and returns an empty result, whereas the date and account
-                // searches carry on after their message.
+                // The parsed values are discarded: these calls only check the boxes in use. A failure
+                // shows the message and returns an empty result, as the date and account
+                // searches do.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                {
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                }
             }
             catch
             {

@@ -249,15 +249,14 @@ namespace Tools
             long Critere_2 = 0;
 
             // A blank box leaves its bound at 0. Non-numeric input, or a number outside the long
-            // range, shows the message but the search still runs. A bound that did not parse stays
-            // 0, so "=" on bad input searches for employer 0.
+            // range, shows the message and ends the search with no result.
             try
             {
                 if (this.Txt_Critere_1.Text != "")
                 {
                     Critere_1 = Int64.Parse(this.Txt_Critere_1.Text);
                 }
-                if (this.Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && this.Txt_Critere_2.Text != "")
                 {
                     Critere_2 = Int64.Parse(this.Txt_Critere_2.Text);
                 }
@@ -265,6 +264,7 @@ namespace Tools
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_EMPLOYEUR_KO"));
+                return Lst_Resultat_Recherche;
             }
 
             switch (Operateur_Comparaison)
@@ -690,7 +690,8 @@ namespace Tools
         private void Dgv_Resultat_Recherche_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Selects the row of the clicked cell, which is the row Go-to will use.
-            this.Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (this.Dgv_Resultat_Recherche.CurrentRow != null)
+                this.Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
         private void B_Aller_Vers_Click(object sender, EventArgs e)

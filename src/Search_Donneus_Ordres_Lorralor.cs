@@ -161,7 +161,8 @@ namespace Tools
         /// </summary>
         private void Dgv_Resultat_Recherche_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
         /// <summary>
         /// This runs only when there are results, because the button is enabled only then;
@@ -362,8 +363,8 @@ namespace Tools
             }
         }
         /// <summary>
-        /// Empty boxes leave both bounds at 0. A non-numeric entry is caught without a message, and
-        /// the search still runs with whatever bounds were parsed. A range includes both ends; for
+        /// Empty boxes leave both bounds at 0. A non-numeric entry shows a message and ends the
+        /// search with no result. A range includes both ends; for
         /// example, 10 and 20 match 10 through 20. If the first bound is above the second, nothing
         /// matches.
         /// </summary>
@@ -376,10 +377,14 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = long.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
 
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show(Msg.GetMessage(Langue, "MSG_DONNEE_INVALIDE"));
+                return Lst_Result_Recherche;
+            }
             switch (Operateur_Comparaison)
             {
 
@@ -422,12 +427,13 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = DateTime.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
 
             }
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {
@@ -469,12 +475,13 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = DateTime.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = DateTime.Parse(Txt_Critere_2.Text); }
 
             }
             catch
             {
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {
@@ -518,13 +525,14 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = long.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = long.Parse(Txt_Critere_2.Text); }
 
             }
             catch
             {
 
                 MessageBox.Show(Msg.GetMessage(Langue, "NO_CPT_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {
@@ -555,7 +563,7 @@ namespace Tools
 
         /// <summary>
         /// Institution codes are parsed as int. Text outside the int range, or non-digits, shows
-        /// the message and leaves the bound as it was.
+        /// the message and ends the search with no result.
         /// </summary>
         private List<Donneurs_Ordres_Lorralor> Rechercher_Par_No_Institution_Financiere(string Operateur_Comparaison)
         {
@@ -566,13 +574,14 @@ namespace Tools
             try
             {
                 if (Txt_Critere_1.Text != "") { Critere_1 = int.Parse(Txt_Critere_1.Text); }
-                if (Txt_Critere_2.Text != "") { Critere_2 = int.Parse(Txt_Critere_2.Text); }
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "") { Critere_2 = int.Parse(Txt_Critere_2.Text); }
 
             }
             catch
             {
 
                 MessageBox.Show(Msg.GetMessage(Langue, "INSTITU_FIN_KO"));
+                return Lst_Result_Recherche;
             }
             switch (Operateur_Comparaison)
             {

@@ -125,7 +125,8 @@ namespace Tools
         /// </summary>
         private void Dgv_Resultat_Recherche_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Dgv_Resultat_Recherche.CurrentRow.Selected = true;
+            if (Dgv_Resultat_Recherche.CurrentRow != null)
+                Dgv_Resultat_Recherche.CurrentRow.Selected = true;
         }
 
         private void Cb_Comparaison_SelectedIndexChanged(object sender, EventArgs e)
@@ -215,8 +216,8 @@ namespace Tools
         }
 
         /// <summary>
-        /// Date and code criteria get the range operator, while reference and identifier criteria
-        /// get "contient" instead. Each search method switches on the operator values that these
+        /// Date, code and identifier criteria, all numbers, get the range operator, while the
+        /// reference criterion gets "contient" instead. Each search method switches on the operator values that these
         /// lists provide.
         /// </summary>
         private void Cb_Criteres_SelectedIndexChanged(object sender, EventArgs e)
@@ -237,10 +238,10 @@ namespace Tools
                     Remplir_Comparaison_Sans_Compris_Entre();
                     break;
                 case "NUM_IDENT_REMETTANT":
-                    Remplir_Comparaison_Sans_Compris_Entre();
+                    Remplir_Comparaison_Sans_Contient();
                     break;
                 case "NUM_IDENT_DONNEUR_ORDRE":
-                    Remplir_Comparaison_Sans_Compris_Entre();
+                    Remplir_Comparaison_Sans_Contient();
                     break;
             }
         }
@@ -315,16 +316,16 @@ namespace Tools
                     // to midnight.
                     Critere_1 = DateTime.Parse(Txt_Critere_1.Text);
                 }
-                if (Txt_Critere_2.Text != "")
+                if (Operateur_Comparaison == "compris_entre" && Txt_Critere_2.Text != "")
                 {
                     Critere_2 = DateTime.Parse(Txt_Critere_2.Text);
                 }
             }
             catch
             {
-                // A parse failure only shows the message. The search still runs with whichever
-                // bounds parsed, and any bound that failed stays MinValue.
+                // A parse failure shows the message and ends the search with no result.
                 MessageBox.Show(Msg.GetMessage(Langue, "DT_KO"));
+                return Lst_Resultat;
             }
 
             switch (Operateur_Comparaison)
@@ -363,8 +364,8 @@ namespace Tools
             try
             {
                 // An empty box is written back into the text box as "0", so the user sees 0
-                // afterwards and the next search starts from it. Txt_Critere_2 is checked here
-                // even while hidden, and it keeps any text it had.
+                // afterwards and the next search starts from it. Txt_Critere_2 is checked only for
+                // a range; hidden, it keeps any text it had.
                 if (Txt_Critere_1.Text.Trim() == "")
                     Txt_Critere_1.Text = "0";
                 if (Txt_Critere_2.Text.Trim() == "")
@@ -373,7 +374,8 @@ namespace Tools
                 // These parses only validate the input and their results are discarded. A dot is
                 // turned into a comma so that it is read like one.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {
@@ -423,7 +425,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
 
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {
@@ -514,7 +517,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
 
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {
@@ -560,7 +564,8 @@ namespace Tools
                     Txt_Critere_2.Text = "0";
 
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {

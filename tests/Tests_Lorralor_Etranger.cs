@@ -285,13 +285,15 @@ namespace Tools.Tests
             });
         }
 
-        /// <summary>Choisit le critère et l'opérateur, tape la valeur, cherche et rend le nombre trouvé.</summary>
-        private static int Chercher(Form Recherche, int Critere, int Comparaison, string Valeur)
+        /// <summary>Choisit le critère et l'opérateur, tape la valeur (et la seconde si donnée), cherche et rend le nombre trouvé.</summary>
+        private static int Chercher(Form Recherche, int Critere, int Comparaison, string Valeur, string Valeur_2 = null)
         {
             Interface.Champ<ComboBox>(Recherche, "Cb_Criteres").SelectedIndex = Critere;
             Interface.Champ<ComboBox>(Recherche, "Cb_Comparaison").SelectedIndex = Comparaison;
             Interface.Champ<TextBox>(Recherche, "Txt_Critere_1").Text = Valeur;
-            Interface.Appeler(Recherche, "B_Chercher_Click", null, EventArgs.Empty);
+            if (Valeur_2 != null)
+                Interface.Champ<TextBox>(Recherche, "Txt_Critere_2").Text = Valeur_2;
+            Interface.Champ<Button>(Recherche, "B_Chercher").PerformClick();
             return Interface.Champ<DataGridView>(Recherche, "Dgv_Resultat_Recherche").RowCount;
         }
 
@@ -305,10 +307,14 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Form Paiement = Application.OpenForms["Search_Beneficiaires_Lorralor_Etranger"];
                 Assert.Equal(1, Chercher(Paiement, 0, 1, "15/09/2026"));
+                // Le nom choisi après la date offre « contient » à la place de « compris entre ».
+                Assert.Equal(1, Chercher(Paiement, 4, 5, "dijk"));
                 Assert.Equal(3, Chercher(Paiement, 1, 0, "123456789002"));
                 Assert.Equal(1, Chercher(Paiement, 2, 0, "bnpafrppxxx"));
                 Assert.Equal(1, Chercher(Paiement, 3, 5, "DE89"));
                 Assert.Equal(1, Chercher(Paiement, 4, 0, "van dijk bv"));
+                // Une plage de dates laisse sa fin dans la seconde case, cachée ensuite : le montant ne la lit pas.
+                Assert.Equal(3, Chercher(Paiement, 0, 5, "01/01/2000", "31/12/2099"));
                 Assert.Equal(2, Chercher(Paiement, 5, 1, "500"));
                 Assert.Equal(1, Chercher(Paiement, 6, 5, "commande"));
                 DataGridView Resultat = Interface.Champ<DataGridView>(Paiement, "Dgv_Resultat_Recherche");
@@ -321,10 +327,16 @@ namespace Tools.Tests
                 Form Donneur = Application.OpenForms["Search_Donneus_Ordres_Lorralor_Etranger"];
                 Assert.Equal(1, Chercher(Donneur, 0, 1, "13/09/2026"));
                 Assert.Equal(2, Chercher(Donneur, 1, 0, "123"));
+                // Ce code a écrit "0" dans la seconde case, cachée : la date ne la lit pas.
+                Assert.Equal(1, Chercher(Donneur, 0, 1, "13/09/2026"));
+                Assert.Empty(Interface.Messages);
                 Assert.Equal(2, Chercher(Donneur, 2, 0, "51"));
                 Assert.Equal(1, Chercher(Donneur, 3, 5, "0002"));
                 Assert.Equal(2, Chercher(Donneur, 4, 0, "12345678901"));
                 Assert.Equal(1, Chercher(Donneur, 5, 0, "59876543"));
+                // Les identifiants, des nombres, offrent en dernier « compris entre », que leur recherche traite.
+                Assert.Equal(2, Chercher(Donneur, 4, 5, "12345678901", "12345678901"));
+                Assert.Equal(1, Chercher(Donneur, 5, 5, "59876543", "59876543"));
                 Resultat = Interface.Champ<DataGridView>(Donneur, "Dgv_Resultat_Recherche");
                 Resultat.CurrentCell = Resultat["Num_Reference_Fichier", 0];
                 Interface.Appeler(Donneur, "B_Aller_Vers_Click", null, EventArgs.Empty);
