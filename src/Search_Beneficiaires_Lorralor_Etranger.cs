@@ -597,8 +597,8 @@ namespace Tools
                 {
                     Txt_Critere_2.Text = "0";
                 }
-                // The parsed values are discarded: these calls only check the boxes in use. A failure
-                // shows the message and returns an empty result, as the date and account
+                // The parsed values are discarded: these calls only check the boxes in use. A
+                // failure shows the message and returns an empty result, as the date and account
                 // searches do.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
                 if (Operateur_Comparaison == "compris_entre")

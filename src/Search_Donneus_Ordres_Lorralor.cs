@@ -364,9 +364,8 @@ namespace Tools
         }
         /// <summary>
         /// Empty boxes leave both bounds at 0. A non-numeric entry shows a message and ends the
-        /// search with no result. A range includes both ends; for
-        /// example, 10 and 20 match 10 through 20. If the first bound is above the second, nothing
-        /// matches.
+        /// search with no result. A range includes both ends; for example, 10 and 20 match 10
+        /// through 20. If the first bound is above the second, nothing matches.
         /// </summary>
         private List<Donneurs_Ordres_Lorralor> Rechercher_Par_Obj_Paiement(string Operateur_Comparaison)
         {

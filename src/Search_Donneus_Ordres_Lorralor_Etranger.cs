@@ -217,8 +217,8 @@ namespace Tools
 
         /// <summary>
         /// Date, code and identifier criteria, all numbers, get the range operator, while the
-        /// reference criterion gets "contient" instead. Each search method switches on the operator values that these
-        /// lists provide.
+        /// reference criterion gets "contient" instead. Each search method switches on the
+        /// operator values that these lists provide.
         /// </summary>
         private void Cb_Criteres_SelectedIndexChanged(object sender, EventArgs e)
         {
