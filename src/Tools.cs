@@ -2252,6 +2252,8 @@ namespace Tools
             }
             catch
             {
+                // The header grid, which took the exported totals, shows the open file's again.
+                Calculer_En_Tete(Xd_Fichier_Xml);
                 MessageBox.Show(Msg.GetMessage(Langue, "EXPORT_ERREUR"), Msg.GetMessage(Langue,  "ERREUR"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Msg.GetMessage(Langue,  "");
             }

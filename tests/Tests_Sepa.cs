@@ -273,6 +273,13 @@ namespace Tools.Tests
                 // Le donneur courant est exporté : la grille montre ensuite les bénéficiaires du suivant.
                 T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"];
                 T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
+                // Un fichier qui ne peut être écrit laisse le donneur et les totaux du fichier ouvert.
+                Interface.Fichier_Dialogue = Path.Combine(Dossier, new string('E', 300) + ".xml");
+                Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
+                Assert.Contains(new Message().GetMessage("FR", "EXPORT_ERREUR"), Interface.Messages.Last());
+                Assert.Equal(2, T.Xd_Fichier_Xml.Descendants(Ns + "PmtInf").Count());
+                Assert.Equal(5L, T.Dgv_En_Tete.Rows[0].Cells["NumberOfTransactions"].Value);
+
                 Interface.Fichier_Dialogue = Path.Combine(Dossier, "EXPORT.xml");
                 Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
 
@@ -285,14 +292,6 @@ namespace Tools.Tests
                 Assert.Equal("PMT-B", T.Dgv_Donneurs_Odres.Rows[0].Cells["PaymentInformationIdentification"].Value);
                 Assert.Equal(new object[] { "Peeters", "Janssens", "Durand" }, T.Dgv_Beneficiaires.Rows.Cast<DataGridViewRow>().Select(R => R.Cells["Name"].Value));
                 Assert.Contains(new Message().GetMessage("FR", "EXPORT_OK"), Interface.Messages.Last());
-
-                // Un fichier qui ne peut être écrit laisse le donneur dans le fichier ouvert.
-                T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
-                Interface.Fichier_Dialogue = Path.Combine(Dossier, new string('E', 300) + ".xml");
-                Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
-                Assert.Contains(new Message().GetMessage("FR", "EXPORT_ERREUR"), Interface.Messages.Last());
-                Assert.Equal(1, T.Dgv_Donneurs_Odres.RowCount);
-                Assert.Single(T.Xd_Fichier_Xml.Descendants(Ns + "PmtInf"));
             });
         }
 
