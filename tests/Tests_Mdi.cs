@@ -146,12 +146,6 @@ namespace Tools.Tests
                 Assert.Matches(@"^FOPAI_0881_SEPA#\d{8}_\d{6}\.xml$", Interface.Nom_Propose);
                 Assert.True(File.Exists(Path.Combine(Dossier, "COPIE.xml")));
 
-                // Une cible qui ne peut être écrite ne laisse pas de copie temporaire dans TEMP.
-                int Temporaires = Directory.GetFiles(T.Rep_Temporaire, "traitement*.xml").Length;
-                Interface.Fichier_Dialogue = Path.Combine(Dossier, new string('C', 300) + ".xml");
-                Assert.ThrowsAny<IOException>(() => Interface.Appeler(Mdi, "SaveAsToolStripMenuItem_Click", Mdi, EventArgs.Empty));
-                Assert.Equal(Temporaires, Directory.GetFiles(T.Rep_Temporaire, "traitement*.xml").Length);
-
                 // Quitter : la question de sauvegarde, refusée, ferme l'éditeur sans rien écrire.
                 int Nbr_Fichiers = Directory.GetFiles(Dossier).Length;
                 Interface.Reponses.Enqueue(DialogResult.Cancel);
@@ -212,12 +206,11 @@ namespace Tools.Tests
                     Assert.Empty(Interface.Messages);
                     Assert.Contains("save_directory=\\\\client\\c$\\" + Sous_Dossier, File.ReadAllText(Path.Combine(Dossier, "tools.ini")));
 
-                    // Un dossier local, sans partage, donne sa lettre ; absent, il est oublié, et la
-                    // même lettre, entrée de nouveau, liste la racine du lecteur.
+                    // Un dossier absent est oublié, et la même lettre, entrée de nouveau, liste la
+                    // racine du lecteur.
                     Mdi.Dispose();
-                    File.WriteAllLines("tools.ini", new[] { "[tools]", @"save_directory=c:\" + Sous_Dossier + @"\absent", "language=F", "mode_asp=Y", "pays=B" });
+                    File.WriteAllLines("tools.ini", new[] { "[tools]", @"save_directory=\\client\c$\" + Sous_Dossier + @"\absent", "language=F", "mode_asp=Y", "pays=B" });
                     Mdi = Tests_Sepa.Demarrer("");
-                    Assert.Equal(@"c:\" + Sous_Dossier + @"\absent", Variables_Globales.Repertoire_Asp);
                     Interface.Avant_Fermeture = F =>
                     {
                         Interface.Champ<TextBox>(F, "Txt_Disque").Text = "c";

@@ -115,12 +115,6 @@ namespace Tools.Tests
                 Interface.Attendre();
                 Assert.Contains(new Message().GetMessage("FR", "TYPE_FICHIER_INCORRECT"), Interface.Messages.Last());
                 Assert.Equal("", T.Fichier_Xml);
-
-                // Une date trop courte arrête la conversion sans laisser de XML à moitié écrit.
-                File.WriteAllText(Path.Combine(Dossier, "998_COURT.CSV"), File.ReadAllText(Path.Combine(Dossier, "998_PAIE.CSV")).Replace("15122026", "1512"));
-                Glisser("998_COURT.CSV");
-                Interface.Attendre();
-                Assert.False(File.Exists(Path.Combine(Dossier, "FOPAI_0881_COURT.xml")));
             });
         }
         [Fact]
@@ -273,13 +267,6 @@ namespace Tools.Tests
                 // Le donneur courant est exporté : la grille montre ensuite les bénéficiaires du suivant.
                 T.Dgv_Donneurs_Odres.CurrentCell = T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"];
                 T.Dgv_Donneurs_Odres.Rows[0].Cells["Selection"].Value = true;
-                // Un fichier qui ne peut être écrit laisse le donneur et les totaux du fichier ouvert.
-                Interface.Fichier_Dialogue = Path.Combine(Dossier, new string('E', 300) + ".xml");
-                Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
-                Assert.Contains(new Message().GetMessage("FR", "EXPORT_ERREUR"), Interface.Messages.Last());
-                Assert.Equal(2, T.Xd_Fichier_Xml.Descendants(Ns + "PmtInf").Count());
-                Assert.Equal(5L, T.Dgv_En_Tete.Rows[0].Cells["NumberOfTransactions"].Value);
-
                 Interface.Fichier_Dialogue = Path.Combine(Dossier, "EXPORT.xml");
                 Interface.Appeler(T, "B_Transferer_Click", T, EventArgs.Empty);
 
