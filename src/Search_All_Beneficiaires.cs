@@ -523,11 +523,12 @@ namespace Tools
                 }
 
                 // These parses only validate the input. A failure shows MSG_MT_KO and returns an
-                // empty list. Both fields are checked even when the second is hidden, so leftover
-                // text in it stops any amount search. The dot is turned into a comma before
-                // parsing with the current culture, so "12.50" is read as "12,50".
+                // empty list. The second field is checked only for a range; hidden, it keeps any
+                // text it had. The dot is turned into a comma before parsing with the current
+                // culture, so "12.50" is read as "12,50".
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {

@@ -441,7 +441,8 @@ namespace Tools
                 // "12,50" both read as 12.5 only under a culture whose decimal separator is a
                 // comma.
                 Double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                Double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    Double.Parse(Txt_Critere_2.Text.Replace(".", ","));
             }
             catch
             {

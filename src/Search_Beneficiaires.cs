@@ -373,8 +373,8 @@ namespace Tools
         private List<Beneficiaires> Rechercher_Par_Montant(string Operateur_Comparaison)
         {
             List<Beneficiaires> Lst = new List<Beneficiaires>();
-            // Both boxes are validated up front, whatever the operator, so the double.Parse calls
-            // inside the FindAll lambdas below cannot throw. An empty box is written back into the
+            // The boxes in use (the second one for a range only) are validated up front, so the
+            // double.Parse calls inside the FindAll lambdas below cannot throw. An empty box is written back into the
             // screen as 0, and the user sees that value after the search.
             try
             {
@@ -390,7 +390,10 @@ namespace Tools
                 // same value only when the current culture reads the comma as the decimal
                 // separator.
                 double Foo_1 = double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double Foo_2 = double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                {
+                    double Foo_2 = double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                }
             }
             catch
             {

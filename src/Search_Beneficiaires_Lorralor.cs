@@ -512,11 +512,12 @@ namespace Tools
                 if (Txt_Critere_2.Text.Trim() == "")
                     Txt_Critere_2.Text = "0";
 
-                // The parsed values are discarded; these calls only check that both boxes hold a
-                // number. Dots become commas, so "12.50" and "12,50" are both read as 12,50 under
-                // a culture whose decimal separator is the comma.
+                // The parsed values are discarded; these calls only check that the boxes in use
+                // hold a number. Dots become commas, so "12.50" and "12,50" are both read as 12,50
+                // under a culture whose decimal separator is the comma.
                 double.Parse(Txt_Critere_1.Text.Replace(".", ","));
-                double.Parse(Txt_Critere_2.Text.Replace(".", ","));
+                if (Operateur_Comparaison == "compris_entre")
+                    double.Parse(Txt_Critere_2.Text.Replace(".", ","));
 
             }
             catch

@@ -357,6 +357,10 @@ namespace Tools.Tests
                 Recherche = Chercher_Partout(T, "B_Rechercher_Dans_Tous_Beneficaires_Click", "Search_All_Beneficiaires", new[] {
                     new[] { "nom", "Martin", "1" }, new[] { "no_iban", "BE71096123456769", "2" }, new[] { "no_bic", "GEBABEBB", "3" },
                     new[] { "montant", "250.5", "1" }, new[] { "identifiant", "111 Trav : 1 Seq : 1", "1" } });
+                // Une fin de plage refusée, cachée ensuite, n'arrête plus la recherche par « = ».
+                Chercher(Recherche, "montant", "compris_entre", "1", "abc");
+                Assert.Equal(1, Chercher(Recherche, "montant", "=", "250.5"));
+                Assert.Single(Interface.Messages);
                 Interface.Champ<Button>(Recherche, "B_Aller_Vers").PerformClick();
                 Interface.Attendre();
                 Assert.Equal(0, T.Dgv_Donneurs_Odres.CurrentRow.Index);
