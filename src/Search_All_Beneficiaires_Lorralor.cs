@@ -174,7 +174,7 @@ namespace Tools
             ListItem Element_Selectionne = new ListItem();
             Element_Selectionne = (ListItem)Cb_Comparaison.Items[Cb_Comparaison.SelectedIndex];
             // The second box and the "et" label appear only for a range. A hidden box keeps its
-            // text; the amount search still checks it, the account search reads it only for a range.
+            // text; the account and amount searches read it only for a range.
             if (Element_Selectionne.Value == "compris_entre")
             {
                 Txt_Critere_2.Visible = true;

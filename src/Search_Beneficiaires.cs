@@ -374,8 +374,8 @@ namespace Tools
         {
             List<Beneficiaires> Lst = new List<Beneficiaires>();
             // The boxes in use (the second one for a range only) are validated up front, so the
-            // double.Parse calls inside the FindAll lambdas below cannot throw. An empty box is written back into the
-            // screen as 0, and the user sees that value after the search.
+            // double.Parse calls inside the FindAll lambdas below cannot throw. An empty box is
+            // written back into the screen as 0, and the user sees that value after the search.
             try
             {
                 if (Txt_Critere_1.Text.Trim() == "")

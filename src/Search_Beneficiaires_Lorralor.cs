@@ -175,8 +175,8 @@ namespace Tools
         /// </summary>
         private void Cb_Comparaison_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Hiding the box does not clear its text. The amount search still checks it, and the
-            // account search parses it only for a range.
+            // Hiding the box does not clear its text. The amount and account searches read it
+            // only for a range.
             if (((ListItem)Cb_Comparaison.Items[Cb_Comparaison.SelectedIndex]).Value == "compris_entre")
             {
                 Txt_Critere_2.Visible = true;
